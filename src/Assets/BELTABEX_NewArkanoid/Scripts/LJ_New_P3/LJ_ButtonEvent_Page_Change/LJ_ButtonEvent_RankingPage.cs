@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class LJ_ButtonEvent_RankingPage : MonoBehaviour
+{
+	public LJ_Ranking_Control LJ_LJ_Ranking_Control_CS;
+
+	private void Start()
+	{
+	}
+
+	private void OnMouseUpAsButton()
+	{
+		this.LJ_LJ_Ranking_Control_CS.LJ_Show_Self_Data_FUN();
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class LJ_Number_System : MonoBehaviour 
+{
+	void Start () 
+	{
+		
+	}
+
+	void Update () 
+	{
+		
+	}
+}
