@@ -1,0 +1,34 @@
+// Stand-in of the Unity engine (headless): WWW reads a file path or file:// address; any other
+// address ends with an error (no network). WWWForm keeps its fields.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public class WWW
+	{
+		public WWW(string url)
+		{
+			string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
+			if (!url.Contains("://") && File.Exists(path) || url.StartsWith("file://") && File.Exists(path))
+			{
+				bytes = File.ReadAllBytes(path);
+				texture = new Texture2D { name = Path.GetFileNameWithoutExtension(path) };
+			}
+			else { error = "no network: " + url; }
+			isDone = true;
+		}
+
+		public bool isDone { get; }
+		public string error { get; }
+		public byte[] bytes { get; }
+		public Texture2D texture { get; }
+	}
+
+	public class WWWForm
+	{
+		public readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+		public void AddField(string fieldName, string value) { fields[fieldName] = value; }
+	}
+}
