@@ -17,13 +17,19 @@ namespace Host
 			switch (name)
 			{
 				case "Logo": Logo(); break;
-				case "Login": Make("LJ_Login", null, typeof(LJ_Login)); break;
+				case "Login": Login(); break;
+				case "SelectLevel": SelectLevel(); break;
 			}
 			Fill(before);
 		}
 
 		static void Logo()
 		{
+			GameObject save = Make("LJ_SaveData", null, typeof(LJ_SaveData_Game), typeof(LJ_SaveData_Player), typeof(LJ_SaveData_Store),
+				typeof(LJ_FB), typeof(LJ_Texture_Center), typeof(LJ_Admob_Banner), typeof(LJ_Admob_Interstitial), typeof(LJ_IAP));
+			save.GetComponent<LJ_SaveData_Game>().LJ_Level_Max = 60;
+			CommonUI();
+			Make("Touch_Effect", null, typeof(LJ_TouchEffecct), typeof(ParticleEmitter));
 			GameObject music = Make("LJ_Music_All", null, typeof(LJ_Music_All));
 			LJ_Music_All music_CS = music.GetComponent<LJ_Music_All>();
 			music_CS.LJ_BGM_CS = Make("LJ_BGM", music.transform, typeof(LJ_BGM), typeof(AudioSource)).GetComponent<LJ_BGM>();
@@ -33,6 +39,108 @@ namespace Host
 			music_CS.LJ_Sound_CS.LJ_Sound_AC = Enum.GetNames(typeof(Sound_Enum)).Select(n => new AudioClip { name = n }).ToArray();
 			Make("LJ_Logo", null, typeof(LJ_Logo));
 		}
+
+		static void Login()
+		{
+			Make("LJ_Login", null, typeof(LJ_Login));
+			Make("BTN_Login_Guest", null, typeof(LJ_ButtonEvent_Login));
+			Make("BTN_Login_FB", null, typeof(LJ_ButtonEvent_Login)).GetComponent<LJ_ButtonEvent_Login>().LJ_Login_With_FB = true;
+		}
+
+		static void SelectLevel()
+		{
+			GameObject main = Make("MainScript", null, typeof(LJ_SelectLevel_Information), typeof(LJ_Ranking_Control));
+			LJ_SelectLevel_Information info_CS = main.GetComponent<LJ_SelectLevel_Information>();
+			info_CS.LJ_Life_TM = Make("Life_Number", null, typeof(TextMesh)).GetComponent<TextMesh>();
+			info_CS.LJ_GameMoney_TM = Make("Money_Number", null, typeof(TextMesh)).GetComponent<TextMesh>();
+			info_CS.LJ_ExtreBall_Number_TM = Make("ExtraBall_Number", null, typeof(TextMesh)).GetComponent<TextMesh>();
+			Make("Life_Time", null, typeof(TextMesh));
+			Make("FB_Frame_Name_1", null, typeof(TextMesh));
+			Make("FB_Frame_Photo_1", null, typeof(MeshRenderer));
+			info_CS.LJ_EveryDay_Page_GO = Page("EveryDay_Page");
+			Make("UI_EveryDay_Page", info_CS.LJ_EveryDay_Page_GO.transform, typeof(MeshRenderer));
+			GameObject ranking = Page("Ranking_Page");
+			Make("UI_Ranking_Page", ranking.transform, typeof(MeshRenderer));
+			info_CS.LJ_UI_Mask_GO = Page("UI_Mask");
+
+			GameObject map = Make("Map", null, typeof(LJ_Map_Control));
+			GameObject all = Make("Map_All", map.transform);
+			map.GetComponent<LJ_Map_Control>().LJ_Map_All_GO = all;
+			map.GetComponent<LJ_Map_Control>().LJ_UI_Mask_GO = info_CS.LJ_UI_Mask_GO;
+			for (int i = 1; i <= 60; i++)
+			{
+				string name = "Level_Select_" + i;
+				LJ_Level_Select level_CS = Make(name, all.transform, typeof(LJ_Level_Select)).GetComponent<LJ_Level_Select>();
+				level_CS.LJ_This_Level_Number = i;
+				level_CS.LJ_Image_Normal_GO = Make(name + "_Normal", level_CS.transform, typeof(MeshRenderer));
+				level_CS.LJ_Image_Close_GO = Page(name + "_Close", level_CS.transform);
+				level_CS.LJ_Image_New_GO = Page(name + "_New", level_CS.transform);
+				level_CS.LJ_Image_Star_GO = Enumerable.Range(1, 3).Select(n => Page(name + "_Star_" + n, level_CS.transform)).ToArray();
+				level_CS.LJ_Level_Number_MR = Enumerable.Range(0, 3).Select(n => Page(name + "_Number_" + n, level_CS.transform).GetComponent<MeshRenderer>()).ToArray();
+				level_CS.LJ_Condition_NoActive_GO = Page(name + "_NoActive", level_CS.transform);
+				level_CS.LJ_Target_UI_Mask_GO = info_CS.LJ_UI_Mask_GO;
+			}
+		}
+
+		/// <summary>A hidden object: a page, mask or image that the scripts show when needed.</summary>
+		static GameObject Page(string name, Transform parent = null)
+		{
+			GameObject go = Make(name, parent, typeof(MeshRenderer));
+			go.SetActive(false);
+			return go;
+		}
+
+		/// <summary>Which page each of LJ_Common_UI's parts sits on, by the start of its field's name.</summary>
+		static readonly (string prefix, string page)[] pageParts =
+		{
+			("LJ_Level_Sure_Page_GO", null), ("LJ_Level_Sure_", "LJ_Level_Sure_Page_GO"),
+			("LJ_Store_Page_GO", null), ("LJ_Store_", "LJ_Store_Page_GO"), ("LJ_BackPack_", "LJ_Store_Page_GO"),
+			("LJ_Body_Role_", "LJ_Store_Page_GO"), ("LJ_Role_", "LJ_Store_Page_GO"), ("LJ_BTN_Character_", "LJ_Store_Page_GO"),
+			("LJ_Character_", "LJ_Store_Page_GO"), ("LJ_Item_Store_", "LJ_Store_Page_GO"), ("LJ_BuyItem_", "LJ_Store_Page_GO"),
+			("LJ_BuyMoney_", "LJ_Store_Page_GO"),
+			("LJ_Setting_Page_GO", null), ("LJ_SUI_Setting_", "LJ_Setting_Page_GO"), ("LJ_BGM_Image_", "LJ_Setting_Page_GO"),
+			("LJ_Sound_Image_", "LJ_Setting_Page_GO"),
+			("LJ_Tip_Page_GO", null), ("LJ_Tip_Page_", "LJ_Tip_Page_GO"),
+			("LJ_Explanation_Page_GO", null), ("LJ_Explanation_", "LJ_Explanation_Page_GO"),
+			("LJ_Reward_Page_GO", null), ("LJ_Reward_", "LJ_Reward_Page_GO"),
+			("LJ_Life_Warn_Page_GO", null), ("LJ_Life_Warn_Page_", "LJ_Life_Warn_Page_GO"),
+			("LJ_UI_Puzzle_GO", null), ("LJ_UI_Puzzle_", "LJ_UI_Puzzle_GO"), ("LJ_PlayerSkill_", "LJ_Store_Page_GO"),
+			("LJ_Quit_Page_GO", null), ("LJ_Loading_Page_GO", null),
+		};
+
+		/// <summary>Common_UI: its pages (hidden) as children, their parts under them; the loading page is Loading_Page.</summary>
+		static void CommonUI()
+		{
+			GameObject ui = Make("Common_UI", null, typeof(LJ_Common_UI), typeof(LJ_Load_Resources_Texture_System));
+			LJ_Common_UI ui_CS = ui.GetComponent<LJ_Common_UI>();
+			Dictionary<string, GameObject> parts = new Dictionary<string, GameObject>();
+			foreach (FieldInfo f in typeof(LJ_Common_UI).GetFields())
+			{
+				if (f.FieldType != typeof(GameObject) && f.FieldType != typeof(TextMesh) && f.FieldType != typeof(MeshRenderer)) { continue; }
+				string page = pageParts.FirstOrDefault(p => f.Name.StartsWith(p.prefix)).page;
+				GameObject go = Make(f.Name == "LJ_Loading_Page_GO" ? "Loading_Page" : f.Name, page == null ? ui.transform : parts[page].transform);
+				if (f.FieldType == typeof(GameObject)) { go.AddComponent<MeshRenderer>(); }
+				parts[f.Name] = go;
+				if (page == null && f.Name != "LJ_Demo_Map_MR") { go.SetActive(false); }
+				f.SetValue(ui_CS, f.FieldType == typeof(GameObject) ? go : (object)go.AddComponent(f.FieldType));
+			}
+			LJ_Load_Resources_Texture_System texture_CS = ui.GetComponent<LJ_Load_Resources_Texture_System>();
+			texture_CS.LJ_UI_Level_Sure_Page_Target_GO = ui_CS.LJ_Level_Sure_Page_GO;
+			texture_CS.LJ_Store_Page_Target_GO = ui_CS.LJ_Store_Page_GO;
+			texture_CS.LJ_Setting_Page_Target_GO = ui_CS.LJ_Setting_Page_GO;
+			texture_CS.LJ_Explanation_Pag_Target_GO = ui_CS.LJ_Explanation_Page_GO;
+			texture_CS.LJ_Life_Warn_Pag_Target_GO = ui_CS.LJ_Life_Warn_Page_GO;
+			texture_CS.LJ_Puzzle_Page_Target_GO = ui_CS.LJ_UI_Puzzle_GO;
+			texture_CS.LJ_Quit_Page_GO = ui_CS.LJ_Quit_Page_GO;
+			texture_CS.LJ_Tip_Page_GO = ui_CS.LJ_Tip_Page_GO;
+			foreach (string name in new[] { "LJ_SelectLevel_EveryDay_GO", "LJ_SelectLevel_UI_EveryDay_Page_GO", "LJ_SelectLevel_Ranking_GO", "LJ_SelectLevel_UI_Ranking_Page_GO" })
+			{
+				unfilled.Add(typeof(LJ_Load_Resources_Texture_System).GetField(name));
+			}
+		}
+
+		/// <summary>Fields that the scripts find for themselves while null: the generic step leaves them.</summary>
+		static readonly HashSet<FieldInfo> unfilled = new HashSet<FieldInfo>();
 
 		/// <summary>A new object with these components, under the parent if one is given.</summary>
 		public static GameObject Make(string name, Transform parent, params Type[] components)
@@ -57,7 +165,7 @@ namespace Host
 				{
 					foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 					{
-						if ((f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) && !f.IsInitOnly && f.GetValue(c) == null)
+						if ((f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) && !f.IsInitOnly && !unfilled.Contains(f) && f.GetValue(c) == null)
 						{
 							f.SetValue(c, Provide(go, f.FieldType, f.Name));
 						}
@@ -75,7 +183,11 @@ namespace Host
 
 		static object Provide(GameObject go, Type type, string name)
 		{
-			bool engineType = type.Assembly == typeof(Engine).Assembly;
+			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)
+				&& (typeof(UnityEngine.Object).IsAssignableFrom(type.GetGenericArguments()[0]) || type.GetGenericArguments()[0].IsPrimitive))
+			{
+				return Activator.CreateInstance(type);
+			}
 			if (type.IsArray)
 			{
 				Type element = type.GetElementType();
@@ -96,7 +208,7 @@ namespace Host
 
 		static object Provide(GameObject go, Type type, string name, bool fresh)
 		{
-			if (type == typeof(GameObject)) { return Make(name, go.transform); }
+			if (type == typeof(GameObject)) { return Make(name, go.transform, typeof(MeshRenderer)); }
 			if (!typeof(Component).IsAssignableFrom(type)) { return null; }
 			if (!fresh)
 			{

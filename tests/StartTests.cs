@@ -7,7 +7,7 @@ using Xunit;
 
 public class StartTests
 {
-	static string NewPrefs() { return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()); }
+	public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()); }
 
 	[Fact]
 	public void Logo_moves_on_to_Login_after_one_and_a_half_seconds()

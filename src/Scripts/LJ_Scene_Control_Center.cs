@@ -176,7 +176,7 @@ public class LJ_Scene_Control_Center : MonoBehaviour
         LJ_UI_Update_GamePlay_Life_FUN();
         LJ_UI_Update_Star_Score_FUN();
 
-        if (lj_SaveData_Store_CS.LJ_Now_Use_Character == G_Script.RoleType.Character_EvviDor)
+        if (lj_SaveData_Store_CS.LJ_Now_Use_Character == BuyCharacter_Type.Blue)
         {
             switch (lj_SaveData_Game_CS.LJ_Now_Level)
             {

@@ -31,6 +31,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object, timer, key and setting but the file paths.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in all) { LJ_Destroy_Tree(go); }
 			all = new List<GameObject>();
 			invokes = new List<Invoke_Entry>();
 			destroys = new List<Destroy_Entry>();
@@ -200,10 +201,16 @@ namespace UnityEngine
 				catch (TargetInvocationException e)
 				{
 					Errors.Add(e.InnerException);
-					Console.WriteLine("Exception in " + c.GetType().Name + "." + method + ": " + e.InnerException);
+					Console.WriteLine("Exception in " + c.GetType().Name + "." + method + ": " + LJ_Short(e.InnerException));
 				}
 				return;
 			}
+		}
+
+		static string LJ_Short(Exception e)
+		{
+			string at = (e.StackTrace ?? string.Empty).Split('\n')[0].Trim();
+			return e.GetType().Name + ": " + e.Message + " " + at;
 		}
 
 		internal static void LJ_Invoke(MonoBehaviour mb, string method, float time)
@@ -240,7 +247,7 @@ namespace UnityEngine
 				catch (Exception e)
 				{
 					Errors.Add(e);
-					Console.WriteLine("Exception in coroutine of " + co.owner.GetType().Name + ": " + e);
+					Console.WriteLine("Exception in coroutine of " + co.owner.GetType().Name + ": " + LJ_Short(e));
 					co.done = true;
 					return;
 				}

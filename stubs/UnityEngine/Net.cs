@@ -30,5 +30,6 @@ namespace UnityEngine
 	{
 		public readonly Dictionary<string, string> fields = new Dictionary<string, string>();
 		public void AddField(string fieldName, string value) { fields[fieldName] = value; }
+		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 	}
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-public enum GameStates{ beforeGame, waitforPlayer, game, levelComplete, game_finish }
 
 public class gameManager : MonoBehaviour{
 

@@ -133,6 +133,7 @@ public enum GameStates
 	game , 
 	levelComplete , 
 	game_finish , 
+	game_stop , 
 }
 
 

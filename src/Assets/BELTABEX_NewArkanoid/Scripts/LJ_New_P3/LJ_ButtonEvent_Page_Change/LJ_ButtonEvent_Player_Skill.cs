@@ -36,7 +36,7 @@ public class LJ_ButtonEvent_Player_Skill : MonoBehaviour
 		{
 			this.lj_Music_All_CS.LJ_Sound_CS.LJ_Play_FUN(Sound_Enum.Button_Touch);
 		}
-		if (this.lj_SaveData_Store_CS.LJ_Now_Use_Character == Character_Type.Angel)
+		if (this.lj_SaveData_Store_CS.LJ_Now_Use_Character == BuyCharacter_Type.Blue)
 		{
 			if (Application.loadedLevelName == "Game")
 			{

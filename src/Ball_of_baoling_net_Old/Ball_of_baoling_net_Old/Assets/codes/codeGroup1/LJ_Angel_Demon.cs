@@ -80,7 +80,7 @@ public class LJ_Angel_Demon : MonoBehaviour {
 				{
 					PowerType lj_PowerType = LJ_Scene_Control_Center_CS.LJ_Appear_Skill_Item_Average_Positive_FUN();
 					
-					if(lj_PowerType != PowerType.None)
+					if(lj_PowerType != PowerType.none)
 					{
 						GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.Euler(new Vector3 (0,0,0))) as GameObject;
 						LJ_temp.GetComponent<LJ_SKill_Item_Controller>().LJ_Setting_SKill_Item_FUN(lj_PowerType);
@@ -98,7 +98,7 @@ public class LJ_Angel_Demon : MonoBehaviour {
 				
 				PowerType lj_PowerType = LJ_Scene_Control_Center_CS.LJ_Appear_Skill_Item_Average_Negative_FUN();
 				
-				if(lj_PowerType != PowerType.None)
+				if(lj_PowerType != PowerType.none)
 				{
 					GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.Euler(new Vector3 (0,0,0))) as GameObject;
 					LJ_temp.GetComponent<LJ_SKill_Item_Controller>().LJ_Setting_SKill_Item_FUN(lj_PowerType);

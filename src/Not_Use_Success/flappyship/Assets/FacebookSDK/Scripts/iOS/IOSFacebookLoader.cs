@@ -1,4 +1,3 @@
-using FB;
 
 namespace Facebook
 {
