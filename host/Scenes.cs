@@ -82,6 +82,25 @@ namespace Host
 			}
 		}
 
+		/// <summary>A button of this class on the page (or at the scene's root).</summary>
+		static T Button<T>(string name, GameObject page = null) where T : Component
+		{
+			return Make(name, page == null ? null : page.transform, typeof(T), typeof(MeshRenderer)).GetComponent<T>();
+		}
+
+		/// <summary>A button that closes these pages.</summary>
+		static LJ_ButtonEvent_Page_Close Closer(string name, GameObject page, params GameObject[] also)
+		{
+			LJ_ButtonEvent_Page_Close close_CS = Button<LJ_ButtonEvent_Page_Close>(name, page);
+			close_CS.LJ_Close_Target_Page_GO = new[] { page }.Concat(also).ToArray();
+			return close_CS;
+		}
+
+		static void Single(string name, GameObject page, ButtonEvent_SingleEvent type)
+		{
+			Button<LJ_ButtonEvent_SingleEvent>(name, page).LJ_SingleEvent_Type = type;
+		}
+
 		/// <summary>A hidden object: a page, mask or image that the scripts show when needed.</summary>
 		static GameObject Page(string name, Transform parent = null)
 		{
@@ -133,6 +152,18 @@ namespace Host
 			texture_CS.LJ_Puzzle_Page_Target_GO = ui_CS.LJ_UI_Puzzle_GO;
 			texture_CS.LJ_Quit_Page_GO = ui_CS.LJ_Quit_Page_GO;
 			texture_CS.LJ_Tip_Page_GO = ui_CS.LJ_Tip_Page_GO;
+			Closer("BTN_Tip_Close", ui_CS.LJ_Tip_Page_GO);
+			Closer("BTN_Reward_Close", ui_CS.LJ_Reward_Page_GO);
+			Closer("BTN_Explanation_Close", ui_CS.LJ_Explanation_Page_GO);
+			Single("BTN_Explanation_Show_All", ui_CS.LJ_Explanation_Page_GO, ButtonEvent_SingleEvent.Show_All_Explanation);
+			Closer("BTN_Setting_Close", ui_CS.LJ_Setting_Page_GO);
+			Button<LJ_ButtonEvent_Music_Open_Close>("BTN_Setting_Music", ui_CS.LJ_Setting_Page_GO).LJ_Is_BGM = true;
+			Button<LJ_ButtonEvent_Music_Open_Close>("BTN_Setting_Sound", ui_CS.LJ_Setting_Page_GO);
+			Single("BTN_Setting_Quit", ui_CS.LJ_SUI_Setting_Page_No_InGame_GO, ButtonEvent_SingleEvent.Quit_Page);
+			Single("BTN_Setting_Appraise", ui_CS.LJ_SUI_Setting_Page_No_InGame_GO, ButtonEvent_SingleEvent.Goto_Appraise);
+			Single("BTN_Setting_Back_To_Map", ui_CS.LJ_SUI_Setting_Page_InGame_GO, ButtonEvent_SingleEvent.Quit_Page);
+			Single("BTN_Quit_Yes", ui_CS.LJ_Quit_Page_GO, ButtonEvent_SingleEvent.Application_Quit);
+			Closer("BTN_Quit_No", ui_CS.LJ_Quit_Page_GO);
 			foreach (string name in new[] { "LJ_SelectLevel_EveryDay_GO", "LJ_SelectLevel_UI_EveryDay_Page_GO", "LJ_SelectLevel_Ranking_GO", "LJ_SelectLevel_UI_Ranking_Page_GO" })
 			{
 				unfilled.Add(typeof(LJ_Load_Resources_Texture_System).GetField(name));
@@ -208,7 +239,7 @@ namespace Host
 
 		static object Provide(GameObject go, Type type, string name, bool fresh)
 		{
-			if (type == typeof(GameObject)) { return Make(name, go.transform, typeof(MeshRenderer)); }
+			if (type == typeof(GameObject)) { return Page(name, go.transform); }
 			if (!typeof(Component).IsAssignableFrom(type)) { return null; }
 			if (!fresh)
 			{
