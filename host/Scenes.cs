@@ -13,9 +13,12 @@ namespace Host
 		{
 			HashSet<GameObject> before = new HashSet<GameObject>(Engine.Objects);
 			prefabs.Clear();
-			Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+			GameObject camera = Make("Main Camera", null, typeof(Camera));
+			camera.tag = "MainCamera";
+			camera.transform.localPosition = new Vector3(0, 4, 0);
 			switch (name)
 			{
+				case "Game": GameScene(camera); break;
 				case "Logo": Logo(); break;
 				case "Login": Login(); break;
 				case "SelectLevel": SelectLevel(); break;
@@ -152,6 +155,8 @@ namespace Host
 			texture_CS.LJ_Puzzle_Page_Target_GO = ui_CS.LJ_UI_Puzzle_GO;
 			texture_CS.LJ_Quit_Page_GO = ui_CS.LJ_Quit_Page_GO;
 			texture_CS.LJ_Tip_Page_GO = ui_CS.LJ_Tip_Page_GO;
+			Button<LJ_ButtonEvent_Enter_Game_Scene>("BTN_Level_Sure_Enter", ui_CS.LJ_Level_Sure_Page_GO);
+			Button<LJ_ButtonEvent_Level_Sure_Page_Close>("BTN_Level_Sure_Close", ui_CS.LJ_Level_Sure_Page_GO).LJ_Close_Target_Page_GO = new[] { ui_CS.LJ_Level_Sure_Page_GO };
 			Closer("BTN_Tip_Close", ui_CS.LJ_Tip_Page_GO);
 			Closer("BTN_Reward_Close", ui_CS.LJ_Reward_Page_GO);
 			Closer("BTN_Explanation_Close", ui_CS.LJ_Explanation_Page_GO);

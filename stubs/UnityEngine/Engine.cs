@@ -39,6 +39,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			building = false;
 			Errors.Clear();
+			Physics.LJ_Reset();
 			Quitting = false;
 			FrameCount = 0;
 			Time.timeScale = 1;
@@ -204,6 +205,16 @@ namespace UnityEngine
 					Console.WriteLine("Exception in " + c.GetType().Name + "." + method + ": " + LJ_Short(e.InnerException));
 				}
 				return;
+			}
+		}
+
+		/// <summary>Sends a message to every enabled behaviour of the component's object.</summary>
+		internal static void LJ_Message(Component c, string method, object arg)
+		{
+			if (c.destroyed || !c.gameObject.activeInHierarchy) { return; }
+			foreach (Component target in c.gameObject.components.ToArray())
+			{
+				if (target is MonoBehaviour b && b.enabled && !b.destroyed) { LJ_Send(target, method, arg); }
 			}
 		}
 

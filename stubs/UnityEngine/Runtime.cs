@@ -118,7 +118,7 @@ namespace UnityEngine
 	/// <summary>Unity's Resources folder: a .txt file is a TextAsset, a .png a Texture2D.</summary>
 	public static class Resources
 	{
-		public static string LJ_Path = Path.Combine(AppContext.BaseDirectory, "Resources");
+		public static string LJ_Path = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources");
 
 		public static Object Load(string path)
 		{
