@@ -85,7 +85,7 @@ namespace Host
 				Brick("Brick_EatBall", null, typeof(LJ_Brick_EatBall)),
 				Brick("Brick_Eat_Carrot", null, typeof(LJ_Brick_Eat_Carrot)),
 			};
-			game_CS.LJ_Brick_All_GO[1].collider.isTrigger = true;
+			foreach (int trigger in new[] { 1, 2, 5, 6 }) { game_CS.LJ_Brick_All_GO[trigger].collider.isTrigger = true; }
 			game_CS.LJ_Brick_All_GO[4].rigidbody.isKinematic = true;
 			GameObject boom_effect = Make("Boom_Effect", game_CS.LJ_Brick_All_GO[4].transform, typeof(explosion), typeof(MeshRenderer));
 			boom_effect.SetActive(false);

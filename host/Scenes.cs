@@ -203,7 +203,7 @@ namespace Host
 					{
 						if ((f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) && !f.IsInitOnly && !unfilled.Contains(f) && f.GetValue(c) == null)
 						{
-							f.SetValue(c, Provide(go, f.FieldType, f.Name));
+							f.SetValue(c, Provide(c, f.FieldType, f.Name));
 						}
 					}
 				}
@@ -217,8 +217,9 @@ namespace Host
 			return Engine.Components(go).Where(c => c.GetType().Assembly != typeof(Engine).Assembly);
 		}
 
-		static object Provide(GameObject go, Type type, string name)
+		static object Provide(Component owner, Type type, string name)
 		{
+			GameObject go = owner.gameObject;
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)
 				&& (typeof(UnityEngine.Object).IsAssignableFrom(type.GetGenericArguments()[0]) || type.GetGenericArguments()[0].IsPrimitive))
 			{
@@ -236,20 +237,21 @@ namespace Host
 					return null;
 				}
 				Array array = Array.CreateInstance(element, 10);
-				for (int i = 0; i < 10; i++) { array.SetValue(Provide(go, element, name + "_" + i, true), i); }
+				for (int i = 0; i < 10; i++) { array.SetValue(Provide(owner, element, name + "_" + i, true), i); }
 				return array;
 			}
-			return Provide(go, type, name, false);
+			return Provide(owner, type, name, false);
 		}
 
-		static object Provide(GameObject go, Type type, string name, bool fresh)
+		static object Provide(Component owner, Type type, string name, bool fresh)
 		{
+			GameObject go = owner.gameObject;
 			if (type == typeof(GameObject)) { return Page(name, go.transform); }
 			if (!typeof(Component).IsAssignableFrom(type)) { return null; }
 			if (!fresh)
 			{
-				Component found = Tree(go).Concat(Tree(Engine.Root(go))).Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null)
-					?? Engine.Objects.Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null);
+				Component found = Tree(go).Concat(Tree(Engine.Root(go))).Concat(Engine.Objects)
+					.Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null && x != owner);
 				if (found != null) { return found; }
 			}
 			return type.Assembly == typeof(Engine).Assembly && !type.IsAbstract ? Make(name, go.transform, type).GetComponent(type) : null;

@@ -44,7 +44,7 @@ namespace UnityEngine
 			FrameCount = 0;
 			Time.timeScale = 1;
 			Time.now = 0;
-			Input.LJ_Clear();
+			Input.LJ_Reset();
 			Application.loadedLevelName = string.Empty;
 			PlayerPrefs.LJ_Reload();
 		}

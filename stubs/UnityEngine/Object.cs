@@ -61,7 +61,6 @@ namespace UnityEngine
 		internal bool activeSelfValue = true;
 		internal bool keepOnLoad;
 		internal bool isPrefab;
-		internal bool awoken;
 		public string tag = "Untagged";
 		public Transform transform { get; }
 

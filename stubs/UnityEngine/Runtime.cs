@@ -35,6 +35,13 @@ namespace UnityEngine
 			mouseUp = true;
 			mouseHeld = false;
 		}
+		internal static void LJ_Reset()
+		{
+			LJ_Clear();
+			mouseHeld = false;
+			mousePosition = Vector3.zero;
+		}
+
 		internal static void LJ_Clear()
 		{
 			keys.Clear();
