@@ -85,6 +85,8 @@ namespace Host
 				Brick("Brick_EatBall", null, typeof(LJ_Brick_EatBall)),
 				Brick("Brick_Eat_Carrot", null, typeof(LJ_Brick_Eat_Carrot)),
 			};
+			game_CS.LJ_Brick_All_GO[1].transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
+			game_CS.LJ_Brick_All_GO[1].GetComponent<LJ_Brick_Portal_AB>().LJ_Originate_Scale = new Vector3(0.7f, 0.7f, 0.7f);
 			foreach (int trigger in new[] { 1, 2, 5, 6 }) { game_CS.LJ_Brick_All_GO[trigger].collider.isTrigger = true; }
 			game_CS.LJ_Brick_All_GO[4].rigidbody.isKinematic = true;
 			GameObject boom_effect = Make("Boom_Effect", game_CS.LJ_Brick_All_GO[4].transform, typeof(explosion), typeof(MeshRenderer));

@@ -250,8 +250,10 @@ namespace Host
 			if (!typeof(Component).IsAssignableFrom(type)) { return null; }
 			if (!fresh)
 			{
-				Component found = Tree(go).Concat(Tree(Engine.Root(go))).Concat(Engine.Objects)
-					.Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null && x != owner);
+				// an engine part only from the object itself; the game's own classes from its hierarchy, else the scene
+				IEnumerable<GameObject> where = type.Assembly == typeof(Engine).Assembly ? new[] { go }
+					: Tree(go).Concat(Tree(Engine.Root(go))).Concat(Engine.Objects);
+				Component found = where.Select(g => g.GetComponent(type)).FirstOrDefault(x => x != null && x != owner);
 				if (found != null) { return found; }
 			}
 			return type.Assembly == typeof(Engine).Assembly && !type.IsAbstract ? Make(name, go.transform, type).GetComponent(type) : null;

@@ -75,3 +75,153 @@ public class LevelTests
 		Assert.Empty(Engine.Errors);
 	}
 }
+
+public class SkillItemTests
+{
+	/// <summary>A skill item of this kind, as a broken brick makes it, falling from just above the paddle.</summary>
+	static void Drop(Game game, PowerType type)
+	{
+		GameObject player = GameObject.Find("Player");
+		GameObject item = (GameObject)Object.Instantiate(Play.Main<LJ_Scene_Control_Center>().LJ_Skill_Item_GO,
+			player.transform.position + new Vector3(0, 1.5f, 0), Quaternion.identity);
+		item.GetComponent<LJ_SKill_Item_Controller>().LJ_Setting_SKill_Item_FUN(type);
+		Play.Main<gameManager>().LJ_Add_Skill_Item_To_List_FUN(item);
+		game.Run("wait 0.4");
+		Assert.False(item);
+	}
+
+	[Fact]
+	public void The_paddle_eats_each_skill_item()
+	{
+		Game game = Play.AtLevel(2);
+		Play.Launch(game);
+		game.Run("wait 0.5");
+		gameManager game_CS = Play.Main<gameManager>();
+		LJ_Ball_Control_Center balls_CS = Play.Main<LJ_Ball_Control_Center>();
+		LJ_Scene_Control_Center scene_CS = Play.Main<LJ_Scene_Control_Center>();
+		GameObject player = GameObject.Find("Player");
+		ballController ball_CS = game_CS.LJ_Ball.GetComponent<ballController>();
+
+		Drop(game, PowerType.laser);
+		game.Run("wait 0.6");
+		Assert.Contains(Engine.Objects, g => g.name == "Bullet(Clone)");
+		Drop(game, PowerType.lengthen);
+		Assert.Equal(3, player.transform.localScale.x, 3);
+		Drop(game, PowerType.shorter);
+		Assert.Equal(1, player.transform.localScale.x, 3);
+		Drop(game, PowerType.ball_fast);
+		Assert.Equal(2 * balls_CS.LJ_Original_Speed, ball_CS.ballSpeed, 3);
+		Drop(game, PowerType.copy_ball);
+		Assert.Equal(2, balls_CS.LJ_ballController_List_CS.Count);
+		Drop(game, PowerType.through);
+		Assert.True(player.GetComponent<playerController>().LJ_Skill_Through_BOO);
+		Assert.All(Engine.Objects.Where(g => g.tag == "Brick"), g => Assert.True(g.collider.isTrigger));
+		Drop(game, PowerType.protection);
+		Assert.True(Play.Shown("Protection_Line"));
+		Assert.True(scene_CS.LJ_LevelPlay_Eat_Skill_Item >= 7);
+
+		Drop(game, PowerType.ReShoot);
+		Assert.Equal(GameStates.waitforPlayer, game_CS.gameState);
+		Assert.Equal(1, player.transform.localScale.x * 0.5f, 3);
+		Assert.DoesNotContain(Engine.Objects, g => g.name == "Bullet(Clone)");
+		Assert.Empty(Engine.Errors);
+	}
+}
+
+public class SpecialBrickTests
+{
+	/// <summary>The brick clone nearest to this place of the play field.</summary>
+	static GameObject At(float x, float y)
+	{
+		return Engine.Objects.Where(g => g.name.EndsWith("(Clone)") && g.name.StartsWith("Brick"))
+			.OrderBy(g => Vector3.Distance(g.transform.position, new Vector3(x, y, 203.8f))).First();
+	}
+
+	/// <summary>Sends the ball from this place with this velocity, for a while.</summary>
+	static void Shoot(Game game, float x, float y, float vx, float vy, float seconds)
+	{
+		GameObject ball = Play.Main<gameManager>().LJ_Ball;
+		ball.transform.position = new Vector3(x, y, 203.8f);
+		ball.rigidbody.velocity = new Vector3(vx, vy, 0);
+		game.Run("wait " + seconds);
+	}
+
+	[Fact]
+	public void Special_bricks_of_level_nine_do_their_part()
+	{
+		Game game = Play.AtLevel(9);
+		Play.Launch(game);
+		GameObject moving = At(-4.2f, 10.4f), black = At(-2.8f, 11.2f), bomb = At(0, 11.6f), door = At(1.4f, 10.8f);
+		GameObject left = At(-0.7f, 11.6f), right = At(0.7f, 11.6f), portal_in = At(-4.9f, 11.6f), portal_out = At(4.9f, 11.6f);
+		game.Run("wait 0.5");
+		Assert.NotEqual(-4.2f, moving.transform.position.x, 2);
+
+		// the bomb, hit from below, takes its neighbours with it
+		Shoot(game, 0, 10.9f, 0, 10, 1);
+		Assert.False(bomb);
+		Assert.False(left);
+		Assert.False(right);
+
+		// the black brick stays
+		Shoot(game, -2.8f, 10.6f, 0, 10, 0.3f);
+		Assert.True(black);
+		Assert.Equal(9999, black.GetComponent<blockScript>().hitCount);
+
+		// the key opens the door: the ball passes it
+		Shoot(game, -1.4f, 10.2f, 0, 10, 0.2f);
+		Assert.True(door.collider.isTrigger);
+
+		// the ball eater sends the ball on at full speed
+		ballController ball_CS = Play.Main<gameManager>().LJ_Ball.GetComponent<ballController>();
+		Shoot(game, 2.8f, 10.6f, 0, 10, 0.2f);
+		Assert.Equal(Play.Main<LJ_Ball_Control_Center>().LJ_Max_FastSpeed, ball_CS.ballSpeed);
+
+		// a portal takes the ball in and lets it out at the other one
+		Shoot(game, -4.9f, 10.9f, 0, 10, 0.1f);
+		Assert.False(ball_CS.gameObject.activeSelf);
+		game.Run("wait 0.7");
+		Assert.True(ball_CS.gameObject.activeSelf);
+		Assert.True(ball_CS.transform.position.x > 2);
+		Assert.Empty(Engine.Errors);
+	}
+}
+
+public class AfterLevelTests
+{
+	static int Bricks() { return Engine.Objects.Count(g => g.name == "Brick(Clone)" && g.collider != null && g.collider.enabled); }
+
+	[Fact]
+	public void After_a_level_replay_start_again_and_continue()
+	{
+		Game game = Play.AtLevel(1);
+		Play.Launch(game);
+		game.Run("wait 15");
+		Assert.True(Play.Shown("Success_Page"));
+
+		game.Run("click BTN_Replay");
+		Assert.False(Play.Shown("Success_Page"));
+		Assert.StartsWith("LJ_Level_Sure_Page_Level_TM active=True text=1 ", Game.Show("LJ_Level_Sure_Page_Level_TM"));
+		game.Run("click BTN_Level_Sure_Close");
+		Assert.True(Play.Shown("Success_Page"));
+
+		game.Run("click BTN_Start_Again");
+		game.Run("wait 0.1");
+		Assert.False(Play.Shown("Success_Page"));
+		Assert.Equal(GameStates.beforeGame, Play.Main<gameManager>().gameState);
+		Assert.Equal(3, Bricks());
+		Assert.True(Play.Shown("LJ_Explanation_Page_GO"));
+		Play.CloseExplanations(game);
+		Play.Launch(game);
+		game.Run("wait 15");
+		Assert.True(Play.Shown("Success_Page"));
+
+		game.Run("click BTN_Continue");
+		Assert.StartsWith("LJ_Level_Sure_Page_Level_TM active=True text=2 ", Game.Show("LJ_Level_Sure_Page_Level_TM"));
+		game.Run("click BTN_Level_Sure_Enter");
+		game.Run("wait 1");
+		Assert.Equal(new[] { "Game", "Game" }, game.Loaded.Skip(game.Loaded.Count - 2));
+		Assert.Equal("2", Play.Main<LJ_Scene_Control_Center>().LJ_UI_Level_Text.text);
+		Assert.True(Bricks() > 3);
+		Assert.Empty(Engine.Errors);
+	}
+}

@@ -33,14 +33,19 @@ static class Play
 	public static Game AtLevel(int level, Dictionary<string, object> saved = null)
 	{
 		saved = saved ?? new Dictionary<string, object>();
-		if (level > 1) { saved["Level_" + (level - 2) + "StarBlue"] = 0; }
+		if (level > 1) { saved["Level_" + (level - 1) + "StarBlue"] = 0; }
 		Game game = AtMap(saved);
 		game.Run("click Level_Select_" + level);
 		game.Run("click BTN_Level_Sure_Enter");
 		game.Run("wait 1");
-		while (Shown("LJ_Explanation_Page_GO")) { game.Run("click BTN_Explanation_Close"); }
+		CloseExplanations(game);
 		Assert.Equal("Game", game.Loaded[^1]);
 		return game;
+	}
+
+	public static void CloseExplanations(Game game)
+	{
+		while (Shown("LJ_Explanation_Page_GO")) { game.Run("click BTN_Explanation_Close"); }
 	}
 
 	/// <summary>A tap in the play field: launches the ball.</summary>

@@ -82,7 +82,7 @@ namespace UnityEngine
 			float ox = ha.x + hb.x - Math.Abs(pa.x - pb.x);
 			float oy = ha.y + hb.y - Math.Abs(pa.y - pb.y);
 			float oz = ha.z + hb.z - Math.Abs(pa.z - pb.z);
-			if (ox <= 0 || oy <= 0 || oz <= 0) { return null; }
+			if (ox <= 1e-4f || oy <= 1e-4f || oz <= 1e-4f) { return null; }
 			return new Vector3(ox, oy, oz);
 		}
 
