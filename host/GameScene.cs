@@ -104,6 +104,20 @@ namespace Host
 				Prefab(Box("Boss_2", null, 0, 0, 3, 2, null, typeof(LJ_AI_2_Move), typeof(LJ_AI_2_Collision), typeof(LJ_Animation))),
 				Prefab(Box("Boss_3", null, 0, 0, 3, 2, null, typeof(LJ_AI_3_Move), typeof(LJ_AI_3_Collision), typeof(LJ_Animation))),
 			};
+			foreach (GameObject boss in game_CS.LJ_Boss_All_GO)
+			{
+				boss.transform.localScale = new Vector3(3, 2, 20);
+			}
+			LJ_AI_2_Move boss_2_CS = game_CS.LJ_Boss_All_GO[1].GetComponent<LJ_AI_2_Move>();
+			boss_2_CS.LJ_Max_Left = -3;
+			boss_2_CS.LJ_Max_Right = 3;
+			game_CS.LJ_Boss_All_GO[1].GetComponent<LJ_AI_2_Collision>().hitCount = 25;
+			LJ_AI_3_Move boss_3_CS = game_CS.LJ_Boss_All_GO[2].GetComponent<LJ_AI_3_Move>();
+			boss_3_CS.LJ_Max_Left = -3;
+			boss_3_CS.LJ_Max_Right = 3;
+			boss_3_CS.LJ_Max_Up = 1;
+			boss_3_CS.LJ_Max_Down = -1;
+			game_CS.LJ_Boss_All_GO[2].GetComponent<LJ_AI_3_Collision>().hitCount = 11;
 			game_CS.LJ_Boss_All_GO[2].GetComponent<LJ_AI_3_Move>().LJ_Attack_Effect_GO =
 				Prefab(Make("Boss_3_Attack_Effect", null, typeof(LJ_Boss_3_Attack_Effect), typeof(MeshRenderer)));
 		}

@@ -234,7 +234,8 @@ namespace Host
 				}
 				if (element != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(element) && element.Assembly == typeof(Engine).Assembly))
 				{
-					return null;
+					// as Unity keeps them: an empty array of the game's classes, values or names
+					return typeof(UnityEngine.Object).IsAssignableFrom(element) || element.IsPrimitive || element == typeof(string) ? Array.CreateInstance(element, 0) : null;
 				}
 				Array array = Array.CreateInstance(element, 10);
 				for (int i = 0; i < 10; i++) { array.SetValue(Provide(owner, element, name + "_" + i, true), i); }

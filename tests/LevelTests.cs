@@ -225,3 +225,92 @@ public class AfterLevelTests
 		Assert.Empty(Engine.Errors);
 	}
 }
+
+public class BossTests
+{
+	/// <summary>Hits the boss from below with the ball, every so often, until it is dead.</summary>
+	static void HitUntilDead(Game game, GameObject boss, System.Func<bool> dead, float every)
+	{
+		GameObject ball = Play.Main<gameManager>().LJ_Ball;
+		for (int i = 0; i < 40 && !dead(); i++)
+		{
+			ball.transform.position = boss.transform.position + new Vector3(0, -1.3f, 0);
+			ball.transform.position = new Vector3(ball.transform.position.x, ball.transform.position.y, 203.8f);
+			ball.rigidbody.velocity = new Vector3(0, 10, 0);
+			game.Run("wait " + every);
+		}
+		Assert.True(dead());
+	}
+
+	static GameObject Boss(string name) { return Engine.Objects.First(g => g.name == name + "(Clone)"); }
+
+	[Fact]
+	public void Boss_one_on_level_ten_dies()
+	{
+		Game game = Play.AtLevel(10);
+		LJ_Scene_Control_Center scene_CS = Play.Main<LJ_Scene_Control_Center>();
+		Assert.True(scene_CS.LJ_Is_Boss_Level);
+		Assert.True(scene_CS.LJ_Background_GOS[0].activeSelf);
+		Assert.Equal(BGM_Enum.InGame_Boss, GameObject.Find("LJ_Music_All").GetComponent<LJ_Music_All>().LJ_BGM_CS.LJ_BGM_Enum_Now);
+		Play.Launch(game);
+		GameObject boss = Boss("Boss_1");
+		HitUntilDead(game, boss, () => boss.GetComponent<LJ_Boss_1_Action>().LJ_Dead, 0.3f);
+		game.Run("wait 2");
+		Assert.False(boss);
+		game.Run("wait 1");
+		Assert.True(Play.Shown("Success_Page"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void The_angel_or_demon_passes_with_an_item_from_level_forty_on()
+	{
+		Game game = Play.AtLevel(41);
+		Play.Launch(game);
+		LJ_Angel_Demon angel_CS = Play.Main<gameManager>().LJ_Angel_Demon_CS;
+		game.Run("wait 9.5");
+		Assert.False(angel_CS.LJ_Action);
+		game.Run("wait 1");
+		Assert.True(angel_CS.LJ_Action);
+		game.Run("wait 1.5");
+		Assert.True(angel_CS.LJ_Create_Item);
+		Assert.Contains(Engine.Objects, g => g.name == "Skill_Item(Clone)");
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void Boss_two_makes_bricks_and_leaves_three_boss_ones_and_boss_three_shakes_the_camera()
+	{
+		Game game = Play.AtLevel(50);
+		Play.Launch(game);
+		GameObject boss = Boss("Boss_2");
+		GameObject ball = Play.Main<gameManager>().LJ_Ball;
+		ball.rigidbody.isKinematic = true;
+		game.Run("wait 12");
+		ball.rigidbody.isKinematic = false;
+		Assert.Contains(Engine.Objects, g => g.name == "Brick_Create(Clone)" || g.name == "Brick(Clone)");
+		HitUntilDead(game, boss, () => boss.GetComponent<LJ_AI_2_Move>().LJ_Dead, 0.2f);
+		game.Run("wait 1");
+		Assert.False(boss);
+		Assert.Equal(3, Engine.Objects.Count(g => g.name == "Boss_1(Clone)"));
+
+		game = Play.AtLevel(30);
+		Play.Launch(game);
+		Play.Main<gameManager>().LJ_Ball.rigidbody.isKinematic = true;
+		GameObject camera = GameObject.Find("Main Camera");
+		Vector3 still = camera.transform.position;
+		bool attacked = false, shaken = false;
+		for (int i = 0; i < 6000 && !(attacked && shaken); i++)
+		{
+			game.Run("wait 0.02");
+			attacked |= Engine.Objects.Any(g => g.name == "Boss_3_Attack_Effect(Clone)");
+			shaken |= camera.transform.position != still;
+		}
+		Assert.True(attacked);
+		Assert.True(shaken);
+		Play.Main<gameManager>().LJ_Ball.rigidbody.isKinematic = false;
+		boss = Boss("Boss_3");
+		HitUntilDead(game, boss, () => boss.GetComponent<LJ_AI_3_Move>().LJ_Dead, 1.1f);
+		Assert.Empty(Engine.Errors);
+	}
+}
