@@ -62,9 +62,8 @@ namespace Host
 			Make("FB_Frame_Photo_1", null, typeof(MeshRenderer));
 			info_CS.LJ_EveryDay_Page_GO = Page("EveryDay_Page");
 			Make("UI_EveryDay_Page", info_CS.LJ_EveryDay_Page_GO.transform, typeof(MeshRenderer));
-			GameObject ranking = Page("Ranking_Page");
-			Make("UI_Ranking_Page", ranking.transform, typeof(MeshRenderer));
 			info_CS.LJ_UI_Mask_GO = Page("UI_Mask");
+			Ranking(main.GetComponent<LJ_Ranking_Control>(), info_CS.LJ_UI_Mask_GO);
 
 			GameObject map = Make("Map", null, typeof(LJ_Map_Control));
 			GameObject all = Make("Map_All", map.transform);
@@ -102,6 +101,42 @@ namespace Host
 		static void Single(string name, GameObject page, ButtonEvent_SingleEvent type)
 		{
 			Button<LJ_ButtonEvent_SingleEvent>(name, page).LJ_SingleEvent_Type = type;
+		}
+
+		static TextMesh Text(string name, GameObject parent)
+		{
+			return Make(name, parent.transform, typeof(TextMesh)).GetComponent<TextMesh>();
+		}
+
+		/// <summary>The ranking page: the login-only frame with the user and five ranked players, its buttons.</summary>
+		static void Ranking(LJ_Ranking_Control rank_CS, GameObject mask)
+		{
+			GameObject ranking = Page("Ranking_Page");
+			Make("UI_Ranking_Page", ranking.transform, typeof(MeshRenderer));
+			GameObject frame = Make("Ranking_Login_Frame", ranking.transform, typeof(MeshRenderer));
+			rank_CS.LJ_FB_Frame_GOS = new[] { frame, Make("Ranking_Home_Frame", ranking.transform, typeof(MeshRenderer)) };
+			rank_CS.LJ_FB_Frame_Self_GO = Page("Ranking_Self", frame.transform);
+			rank_CS.LJ_FB_Frame_Self_Rank_TM = Text("Ranking_Self_Rank", rank_CS.LJ_FB_Frame_Self_GO);
+			rank_CS.LJ_FB_Frame_Self_Name_TM = Text("Ranking_Self_Name", rank_CS.LJ_FB_Frame_Self_GO);
+			rank_CS.LJ_FB_Frame_Self_Photo_MR = Make("Ranking_Self_Photo", rank_CS.LJ_FB_Frame_Self_GO.transform, typeof(MeshRenderer)).GetComponent<MeshRenderer>();
+			rank_CS.LJ_FB_Frame_Self_Score_TM = Text("Ranking_Self_Score", rank_CS.LJ_FB_Frame_Self_GO);
+			rank_CS.LJ_FB_Frame_No_GO = Enumerable.Range(1, 5).Select(i => Page("Ranking_No_" + i, frame.transform)).ToArray();
+			rank_CS.LJ_FB_Frame_No_Rank_TM = rank_CS.LJ_FB_Frame_No_GO.Select(g => Text(g.name + "_Rank", g)).ToArray();
+			rank_CS.LJ_FB_Frame_No_Name_TM = rank_CS.LJ_FB_Frame_No_GO.Select(g => Text(g.name + "_Name", g)).ToArray();
+			rank_CS.LJ_FB_Frame_No_Photo_MR = rank_CS.LJ_FB_Frame_No_GO.Select(g => Make(g.name + "_Photo", g.transform, typeof(MeshRenderer)).GetComponent<MeshRenderer>()).ToArray();
+			rank_CS.LJ_FB_Frame_No_Score_TM = rank_CS.LJ_FB_Frame_No_GO.Select(g => Text(g.name + "_Score", g)).ToArray();
+			rank_CS.LJ_Image_Frame_No_1_GO = Page("Ranking_First_Page_Crown", frame.transform);
+			rank_CS.LJ_FB_Total_Friend_Count_TM = Text("Ranking_Friend_Count", frame);
+			rank_CS.LJ_FB_Total_Friend_Item_Mask_GO = Page("Ranking_Friend_Item_Mask", frame.transform);
+
+			GameObject open = Make("BTN_Ranking", null, typeof(LJ_ButtonEvent_Page_Open), typeof(LJ_ButtonEvent_RankingPage), typeof(MeshRenderer));
+			open.GetComponent<LJ_ButtonEvent_Page_Open>().LJ_Open_Target_Page_GO = new[] { ranking };
+			open.GetComponent<LJ_ButtonEvent_Page_Open>().LJ_Target_UI_Mask_GO = mask;
+			Closer("BTN_Ranking_Close", ranking).LJ_Target_UI_Mask_GO = mask;
+			Button<LJ_ButtonEvent_Change_Rank_Page>("BTN_Ranking_Next", ranking).LJ_Is_Next = true;
+			Button<LJ_ButtonEvent_Change_Rank_Page>("BTN_Ranking_Previous", ranking);
+			Button<LJ_ButtonEvent_InviteFriend>("BTN_Invite", ranking);
+			Button<LJ_ButtonEvent_Total_Friend_Item>("BTN_Friend_Reward", frame).LJ_Close_Target_Page_GO = new GameObject[0];
 		}
 
 		/// <summary>A hidden object: a page, mask or image that the scripts show when needed.</summary>

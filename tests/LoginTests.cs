@@ -40,6 +40,7 @@ public class LoginTests
 		Assert.Equal("SelectLevel", game.Loaded[^1]);
 		Assert.Equal("10000001", GameObject.Find("LJ_SaveData").GetComponent<LJ_SaveData_Player>().LJ_FB_UID);
 		AssertShown("FB_Frame_Name_1", "Lin Jie");
+		Assert.Equal("me", GameObject.Find("FB_Frame_Photo_1").GetComponent<MeshRenderer>().material.mainTexture.name);
 		Assert.Empty(Engine.Errors);
 	}
 

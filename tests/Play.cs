@@ -12,10 +12,10 @@ static class Play
 	public const string Guest = "Player123456789123456789123456789123456789";
 
 	/// <summary>A new prefs file holding these saved values of the guest.</summary>
-	public static string Prefs(Dictionary<string, object> saved = null)
+	public static string Prefs(Dictionary<string, object> saved = null, string uid = Guest)
 	{
 		string path = StartTests.NewPrefs();
-		Dictionary<string, object> data = (saved ?? new Dictionary<string, object>()).ToDictionary(p => Guest + p.Key, p => p.Value);
+		Dictionary<string, object> data = (saved ?? new Dictionary<string, object>()).ToDictionary(p => uid + p.Key, p => p.Value);
 		File.WriteAllText(path, JsonSerializer.Serialize(data));
 		return path;
 	}

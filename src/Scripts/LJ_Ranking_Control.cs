@@ -110,7 +110,7 @@ public class LJ_Ranking_Control : MonoBehaviour {
 		
 		
 		LJ_FB_Frame_Self_GO.SetActive(true);
-		
+		LJ_Show_Page_Data_FUN();
 	}
 	
 	//實際顯示資料  
@@ -175,5 +175,11 @@ public class LJ_Ranking_Control : MonoBehaviour {
 
 	//換頁
 	public void LJ_Change_Page_FUN(bool lj_is_next){
+		if(lj_is_next && LJ_Now_Page < lj_Total_Page_Save){
+			LJ_Now_Page += 1;
+		}else if(!lj_is_next && LJ_Now_Page > 1){
+			LJ_Now_Page -= 1;
+		}
+		LJ_Show_Page_Data_FUN();
 	}
 }

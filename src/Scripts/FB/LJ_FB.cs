@@ -163,6 +163,8 @@ public class LJ_FB : MonoBehaviour {
 			Dictionary<string, object> picture = (Dictionary<string, object>)dict["picture"];
 			Dictionary<string, object> data = (Dictionary<string, object>)picture["data"];
 			lj_Load_Photo_FUN((string)dict["id"],(string)data["url"]);
+			LJ_FB_Post_Score_FUN(LJ_SaveData_Game_CS.LJ_Get_Total_Star_Count_FUN());
+			lj_FB_Get_Score_FUN();
 
 
 			LJ_Login_Load=false;
