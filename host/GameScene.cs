@@ -46,6 +46,23 @@ namespace Host
 			Button<LJ_ButtonEvent_LoadLevel>("BTN_Success_Back_To_Map", game_CS.ChallengeSuccess_Page_GO).LJ_LoadLevel_Name = "SelectLevel";
 			Button<LJ_ButtonEvent_Replay>("BTN_Fail_Replay", game_CS.LJ_ChallengeFails_Page_GO);
 			Button<LJ_ButtonEvent_LoadLevel>("BTN_Fail_Back_To_Map", game_CS.LJ_ChallengeFails_Page_GO).LJ_LoadLevel_Name = "SelectLevel";
+			Button<LJ_See_AD_Add_Life>("BTN_Fail_See_AD", game_CS.LJ_ChallengeFails_Page_GO).LJ_Close_Target_Page_GO = new[] { game_CS.LJ_ChallengeFails_Page_GO, game_CS.LJ_CanShot_Mask_GOS[0] };
+			game_CS.LJ_ChallengeFails_Page_ExtraPage_GO = Page("Fail_ExtraBall_Page", game_CS.LJ_ChallengeFails_Page_GO.transform);
+			Button<LJ_BTN_Open_ExtraPage_UseExtraBall>("BTN_Fail_Use_ExtraBall", game_CS.LJ_ChallengeFails_Page_GO).LJ_Open_Target_Page_GO = game_CS.LJ_ChallengeFails_Page_ExtraPage_GO;
+			Button<LJ_BTN_UseExtraBall>("BTN_Fail_ExtraBall_1", game_CS.LJ_ChallengeFails_Page_ExtraPage_GO);
+
+			// the setting page's buttons in a level: LJ_Button's events, called as Unity's UI buttons call them
+			LJ_Common_UI ui_CS = GameObject.Find("Common_UI").GetComponent<LJ_Common_UI>();
+			Button<LJ_Open_Game_Setting>("BTN_Game_Setting").LJ_Open_Target_Page_GO = new[] { ui_CS.LJ_Setting_Page_GO, ui_CS.LJ_SUI_Setting_Page_InGame_GO };
+			LJ_Button buttons_CS = Make("Game_Buttons", null, typeof(LJ_Button)).GetComponent<LJ_Button>();
+			buttons_CS.LJ_Setting_UI_GO = ui_CS.LJ_Setting_Page_GO;
+			foreach ((string name, string method) in new[] { ("BTN_Next_Level", "LJ_NextLevel_Button_Event"), ("BTN_Previous_Level", "LJ_PreviousLevel_Button_Event"),
+				("BTN_Replay_Level", "LJ_RePlayer_Button_Event"), ("BTN_Pause", "LJ_Pause_Button_Event"), ("BTN_Quit_Game", "LJ_Quit_Button_Event"), ("BTN_Delete_Data", "LJ_DeleteData_Button_Event") })
+			{
+				UIButton click = Button<UIButton>(name);
+				click.Target = buttons_CS;
+				click.Method = method;
+			}
 			Button<LJ_ButtonEvent_InGame_Start_Game>("BTN_Start_Again").LJ_Close_Target_Page_GO =
 				new[] { game_CS.ChallengeSuccess_Page_GO, game_CS.LJ_ChallengeFails_Page_GO, game_CS.LJ_CanShot_Mask_GOS[0] };
 
@@ -62,6 +79,17 @@ namespace Host
 			game_CS.LJ_Player_GO = player;
 			player_CS.LJ_Bullet_GO = Prefab(Box("Bullet", null, 0, 0, 0.2f, 0.4f, null, typeof(Rigidbody), typeof(LJ_Bullet)));
 			player_CS.LJ_Bullet_GO.collider.isTrigger = true;
+
+			LJ_Player_Control_Center player_control_CS = main.GetComponent<LJ_Player_Control_Center>();
+			player_control_CS.LJ_Role_Body_Blue_GO = Make("Role_Body_Blue", player.transform, typeof(LJ_Animation), typeof(LJ_Animation_LoadTexture), typeof(MeshRenderer));
+			player_control_CS.LJ_Role_Body_Pink_GO = Page("Role_Body_Pink", player.transform);
+			player_control_CS.LJ_Role_Body_Black_GO = Page("Role_Body_Black", player.transform);
+			foreach (GameObject body in new[] { player_control_CS.LJ_Role_Body_Pink_GO, player_control_CS.LJ_Role_Body_Black_GO })
+			{
+				body.AddComponent<LJ_Animation>();
+				body.AddComponent<LJ_Animation_LoadTexture>();
+			}
+			player_CS.LJ_Animation_CS = player_control_CS.LJ_Role_Body_Blue_GO.GetComponent<LJ_Animation>();
 
 			game_CS.LJ_Ball = Ball("Ball");
 			balls_CS.LJ_ballController_List_CS = new System.Collections.Generic.List<ballController> { game_CS.LJ_Ball.GetComponent<ballController>() };

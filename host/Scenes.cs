@@ -65,6 +65,17 @@ namespace Host
 			info_CS.LJ_UI_Mask_GO = Page("UI_Mask");
 			Ranking(main.GetComponent<LJ_Ranking_Control>(), info_CS.LJ_UI_Mask_GO);
 
+			LJ_ButtonEvent_Get_EveryDay every_CS = Button<LJ_ButtonEvent_Get_EveryDay>("BTN_Get_EveryDay", info_CS.LJ_EveryDay_Page_GO);
+			every_CS.LJ_Close_Target_Page_GO = new[] { info_CS.LJ_EveryDay_Page_GO, info_CS.LJ_UI_Mask_GO };
+			Closer("BTN_EveryDay_Close", info_CS.LJ_EveryDay_Page_GO).LJ_Target_UI_Mask_GO = info_CS.LJ_UI_Mask_GO;
+			foreach ((string name, Common_Page page) in new[] { ("BTN_Store_Items", Common_Page.Store_BackPack_All_Item), ("BTN_Store_Roles", Common_Page.Store_All_Character),
+				("BTN_Store_Coins", Common_Page.Store_GameMoney), ("BTN_Setting", Common_Page.Setting_Page) })
+			{
+				Button<LJ_ButtonEvent_Common_Page_Open>(name).lj_Common_Page_Type = page;
+			}
+			Single("BTN_Quit", null, ButtonEvent_SingleEvent.Quit_Page);
+			Button<LJ_ButtonEvent_Puzzle_Page_Open>("BTN_Puzzle");
+
 			GameObject map = Make("Map", null, typeof(LJ_Map_Control));
 			GameObject all = Make("Map_All", map.transform);
 			map.GetComponent<LJ_Map_Control>().LJ_Map_All_GO = all;
@@ -165,6 +176,19 @@ namespace Host
 			("LJ_Quit_Page_GO", null), ("LJ_Loading_Page_GO", null),
 		};
 
+		/// <summary>Common_UI's parts named after what they do (the others keep their field's name).</summary>
+		static readonly Dictionary<string, string> partNames = new Dictionary<string, string>
+		{
+			["LJ_Loading_Page_GO"] = "Loading_Page",
+			["LJ_BTN_Character_Buy_GO"] = "BTN_Role_Buy",
+			["LJ_BTN_Character_Select_GO"] = "BTN_Role_Use",
+			["LJ_Level_Sure_PlayerSkill_DestroyBlackBrick_Go"] = "BTN_Skill_DestroyBlack",
+			["LJ_Level_Sure_PlayerSkill_AttackRangeBig_Go"] = "BTN_Skill_RangeBig",
+			["LJ_Level_Sure_PlayerSkill_AddBallPower_Go"] = "BTN_Skill_BallPower",
+			["LJ_UI_Puzzle_Enter_BTN_GO"] = "BTN_Puzzle_Enter",
+			["LJ_UI_Puzzle_Close_BTN_MR_GO"] = "BTN_Puzzle_Close",
+		};
+
 		/// <summary>Common_UI: its pages (hidden) as children, their parts under them; the loading page is Loading_Page.</summary>
 		static void CommonUI()
 		{
@@ -175,7 +199,7 @@ namespace Host
 			{
 				if (f.FieldType != typeof(GameObject) && f.FieldType != typeof(TextMesh) && f.FieldType != typeof(MeshRenderer)) { continue; }
 				string page = pageParts.FirstOrDefault(p => f.Name.StartsWith(p.prefix)).page;
-				GameObject go = Make(f.Name == "LJ_Loading_Page_GO" ? "Loading_Page" : f.Name, page == null ? ui.transform : parts[page].transform);
+				GameObject go = Make(partNames.TryGetValue(f.Name, out string named) ? named : f.Name, page == null ? ui.transform : parts[page].transform);
 				if (f.FieldType == typeof(GameObject)) { go.AddComponent<MeshRenderer>(); }
 				parts[f.Name] = go;
 				if (page == null && f.Name != "LJ_Demo_Map_MR") { go.SetActive(false); }
@@ -192,6 +216,21 @@ namespace Host
 			texture_CS.LJ_Tip_Page_GO = ui_CS.LJ_Tip_Page_GO;
 			Button<LJ_ButtonEvent_Enter_Game_Scene>("BTN_Level_Sure_Enter", ui_CS.LJ_Level_Sure_Page_GO);
 			Button<LJ_ButtonEvent_Level_Sure_Page_Close>("BTN_Level_Sure_Close", ui_CS.LJ_Level_Sure_Page_GO).LJ_Close_Target_Page_GO = new[] { ui_CS.LJ_Level_Sure_Page_GO };
+			StorePages(ui_CS);
+			LifeWarnPage(ui_CS);
+			foreach ((GameObject skill, BuyItem_Type type) in new[] { (ui_CS.LJ_Level_Sure_PlayerSkill_DestroyBlackBrick_Go, BuyItem_Type.PlayerSkill_DestroyBlackBrick),
+				(ui_CS.LJ_Level_Sure_PlayerSkill_AttackRangeBig_Go, BuyItem_Type.PlayerSkill_AttackRangeBig), (ui_CS.LJ_Level_Sure_PlayerSkill_AddBallPower_Go, BuyItem_Type.PlayerSkill_AddBallPower) })
+			{
+				skill.AddComponent<LJ_ButtonEvent_Player_Skill>().LJ_Buy_Type = type;
+			}
+			ui_CS.LJ_UI_Puzzle_Enter_BTN_GO.AddComponent<LJ_ButtonEvent_Enter_Game_Scene>().LJ_Is_Puzzle = true;
+			ui_CS.LJ_UI_Puzzle_Close_BTN_MR_GO.AddComponent<LJ_ButtonEvent_Page_Close>().LJ_Close_Target_Page_GO = new[] { ui_CS.LJ_UI_Puzzle_GO };
+			Button<LJ_ButtonEvent_Puzzle_Page_Change>("BTN_Puzzle_Next", ui_CS.LJ_UI_Puzzle_Next_Before_MR_GO).LJ_Is_Add = true;
+			Button<LJ_ButtonEvent_Puzzle_Page_Change>("BTN_Puzzle_Previous", ui_CS.LJ_UI_Puzzle_Next_Before_MR_GO);
+			foreach (string body in new[] { "LJ_Body_Role_Blue_GO", "LJ_Body_Role_Pink_GO", "LJ_Body_Role_Black_GO" })
+			{
+				((GameObject)typeof(LJ_Common_UI).GetField(body).GetValue(ui_CS)).AddComponent<LJ_Animation>();
+			}
 			Closer("BTN_Tip_Close", ui_CS.LJ_Tip_Page_GO);
 			Closer("BTN_Reward_Close", ui_CS.LJ_Reward_Page_GO);
 			Closer("BTN_Explanation_Close", ui_CS.LJ_Explanation_Page_GO);
@@ -208,6 +247,52 @@ namespace Host
 			{
 				unfilled.Add(typeof(LJ_Load_Resources_Texture_System).GetField(name));
 			}
+		}
+
+		/// <summary>The store's buttons: items, their count and purchase; roles, their demo, purchase and use; coin packs.</summary>
+		static void StorePages(LJ_Common_UI ui_CS)
+		{
+			GameObject store = ui_CS.LJ_Store_Page_GO;
+			Closer("BTN_Store_Close", store);
+			foreach ((string name, BuyItem_Type type) in new[] { ("ExtraBall", BuyItem_Type.ExtraBall), ("DestroyBlack", BuyItem_Type.PlayerSkill_DestroyBlackBrick),
+				("RangeBig", BuyItem_Type.PlayerSkill_AttackRangeBig), ("BallPower", BuyItem_Type.PlayerSkill_AddBallPower) })
+			{
+				Button<LJ_BTN_BuyItem>("BTN_Item_" + name, ui_CS.LJ_Store_Page_BackPack_1_1_All_Item_GO).LJ_Buy_Type = type;
+			}
+			GameObject buy_page = ui_CS.LJ_Store_Page_BackPack_1_2_Buy_Item_Page_GO;
+			Button<LJ_BTN_BuyItem_Add_Sub_Count>("BTN_Item_Count_Add", buy_page).LJ_Is_Add = true;
+			Button<LJ_BTN_BuyItem_Add_Sub_Count>("BTN_Item_Count_Sub", buy_page);
+			Button<LJ_BTN_BuyItem_Buy>("BTN_Item_Buy", buy_page);
+			LJ_ButtonEvent_Page_Close_Then_Open back_CS = Button<LJ_ButtonEvent_Page_Close_Then_Open>("BTN_Item_Back", buy_page);
+			back_CS.LJ_Close_Target_Page_GO = new[] { buy_page };
+			back_CS.LJ_Open_Target_Page_GO = new[] { ui_CS.LJ_Store_Page_BackPack_1_1_All_Item_GO };
+
+			foreach (BuyCharacter_Type role in new[] { BuyCharacter_Type.Blue, BuyCharacter_Type.Pink, BuyCharacter_Type.Black })
+			{
+				Button<LJ_BTN_Character_Select>("BTN_Role_" + role, ui_CS.LJ_Store_Page_BackPack_1_1_All_Character_GO).LJ_BuyCharacter_Type = role;
+			}
+			foreach (Animation_Type action in new[] { Animation_Type.Idle, Animation_Type.Walk, Animation_Type.Attack, Animation_Type.Hurt })
+			{
+				Button<LJ_BTN_Character_Demo_Action>("BTN_Role_Demo_" + action, ui_CS.LJ_Store_Page_BackPack_1_2_Information_Character_Page).lj_Animation_Type = action;
+			}
+			ui_CS.LJ_BTN_Character_Buy_GO.AddComponent<LJ_BTN_Character_Buy>().LJ_Close_Target_Page_GO = new[] { store };
+			ui_CS.LJ_BTN_Character_Select_GO.AddComponent<LJ_BTN_Character_Use>().LJ_Close_Target_Page_GO = new[] { store };
+
+			for (int i = 0; i < 4; i++)
+			{
+				Button<LJ_BTN_BuyMoney>("BTN_Buy_Coins_" + (i + 1), ui_CS.LJ_Store_Page_GameMoney_GO).LJ_Buy_Type = i;
+			}
+		}
+
+		/// <summary>Life_Warn: a life for an ad, or extra balls turned into lives.</summary>
+		static void LifeWarnPage(LJ_Common_UI ui_CS)
+		{
+			GameObject warn = ui_CS.LJ_Life_Warn_Page_GO;
+			Closer("BTN_Life_Warn_Close", warn);
+			Button<LJ_See_AD_Add_Life>("BTN_Life_Warn_See_AD", warn).LJ_Close_Target_Page_GO = new[] { warn };
+			Button<LJ_BTN_Open_ExtraPage_UseExtraBall>("BTN_Life_Warn_Use_ExtraBall", warn).LJ_Open_Target_Page_GO = ui_CS.LJ_Life_Warn_Page_ExtraBall_Select_Count_GO;
+			Button<LJ_BTN_UseExtraBall>("BTN_Life_Warn_ExtraBall_1", ui_CS.LJ_Life_Warn_Page_ExtraBall_Select_Count_GO);
+			Button<LJ_BTN_UseExtraBall>("BTN_Life_Warn_ExtraBall_5", ui_CS.LJ_Life_Warn_Page_ExtraBall_Select_Count_GO).LJ_Use_Count = 5;
 		}
 
 		/// <summary>Fields that the scripts find for themselves while null: the generic step leaves them.</summary>

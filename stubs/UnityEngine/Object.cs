@@ -114,11 +114,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
 		public static GameObject Find(string name) { return Engine.LJ_Find(name); }
-
-		public void SendMessage(string methodName, object value)
-		{
-			foreach (Component c in components.ToArray()) { Engine.LJ_Send(c, methodName, value); }
-		}
 	}
 
 	public class Component : Object

@@ -25,6 +25,7 @@ public class LJ_Button : MonoBehaviour {
 	}
 
 	public void LJ_Pause_Button_Event () {
+		LJ_Setting_UI_GO.SetActive (true);
 	}
 
 	public void LJ_Quit_Button_Event () {
