@@ -68,6 +68,9 @@ namespace Host
 			LJ_ButtonEvent_Get_EveryDay every_CS = Button<LJ_ButtonEvent_Get_EveryDay>("BTN_Get_EveryDay", info_CS.LJ_EveryDay_Page_GO);
 			every_CS.LJ_Close_Target_Page_GO = new[] { info_CS.LJ_EveryDay_Page_GO, info_CS.LJ_UI_Mask_GO };
 			Closer("BTN_EveryDay_Close", info_CS.LJ_EveryDay_Page_GO).LJ_Target_UI_Mask_GO = info_CS.LJ_UI_Mask_GO;
+			LJ_ButtonEvent_Page_Open every_open_CS = Button<LJ_ButtonEvent_Page_Open>("BTN_EveryDay");
+			every_open_CS.LJ_Open_Target_Page_GO = new[] { info_CS.LJ_EveryDay_Page_GO };
+			every_open_CS.LJ_Target_UI_Mask_GO = info_CS.LJ_UI_Mask_GO;
 			foreach ((string name, Common_Page page) in new[] { ("BTN_Store_Items", Common_Page.Store_BackPack_All_Item), ("BTN_Store_Roles", Common_Page.Store_All_Character),
 				("BTN_Store_Coins", Common_Page.Store_GameMoney), ("BTN_Setting", Common_Page.Setting_Page) })
 			{
@@ -85,6 +88,7 @@ namespace Host
 				string name = "Level_Select_" + i;
 				LJ_Level_Select level_CS = Make(name, all.transform, typeof(LJ_Level_Select)).GetComponent<LJ_Level_Select>();
 				level_CS.LJ_This_Level_Number = i;
+				level_CS.transform.localPosition = GameObject.Find("LJ_SaveData").GetComponent<LJ_SaveData_Game>().LJ_Get_Level_Position_FUN(i - 1);
 				level_CS.LJ_Image_Normal_GO = Make(name + "_Normal", level_CS.transform, typeof(MeshRenderer));
 				level_CS.LJ_Image_Close_GO = Page(name + "_Close", level_CS.transform);
 				level_CS.LJ_Image_New_GO = Page(name + "_New", level_CS.transform);
