@@ -201,7 +201,7 @@ namespace Host
 			Dictionary<string, GameObject> parts = new Dictionary<string, GameObject>();
 			foreach (FieldInfo f in typeof(LJ_Common_UI).GetFields())
 			{
-				if (f.FieldType != typeof(GameObject) && f.FieldType != typeof(TextMesh) && f.FieldType != typeof(MeshRenderer)) { continue; }
+				if (f.FieldType != typeof(GameObject) && f.FieldType != typeof(TextMesh) && f.FieldType != typeof(MeshRenderer) || f.Name == "LJ_Store_Page_Main_GO") { continue; }
 				string page = pageParts.FirstOrDefault(p => f.Name.StartsWith(p.prefix)).page;
 				GameObject go = Make(partNames.TryGetValue(f.Name, out string named) ? named : f.Name, page == null ? ui.transform : parts[page].transform);
 				if (f.FieldType == typeof(GameObject)) { go.AddComponent<MeshRenderer>(); }
@@ -209,6 +209,7 @@ namespace Host
 				if (page == null && f.Name != "LJ_Demo_Map_MR") { go.SetActive(false); }
 				f.SetValue(ui_CS, f.FieldType == typeof(GameObject) ? go : (object)go.AddComponent(f.FieldType));
 			}
+			ui_CS.LJ_Store_Page_Main_GO = ui_CS.LJ_Store_Page_GO;
 			LJ_Load_Resources_Texture_System texture_CS = ui.GetComponent<LJ_Load_Resources_Texture_System>();
 			texture_CS.LJ_UI_Level_Sure_Page_Target_GO = ui_CS.LJ_Level_Sure_Page_GO;
 			texture_CS.LJ_Store_Page_Target_GO = ui_CS.LJ_Store_Page_GO;
@@ -231,6 +232,7 @@ namespace Host
 			ui_CS.LJ_UI_Puzzle_Close_BTN_MR_GO.AddComponent<LJ_ButtonEvent_Page_Close>().LJ_Close_Target_Page_GO = new[] { ui_CS.LJ_UI_Puzzle_GO };
 			Button<LJ_ButtonEvent_Puzzle_Page_Change>("BTN_Puzzle_Next", ui_CS.LJ_UI_Puzzle_Next_Before_MR_GO).LJ_Is_Add = true;
 			Button<LJ_ButtonEvent_Puzzle_Page_Change>("BTN_Puzzle_Previous", ui_CS.LJ_UI_Puzzle_Next_Before_MR_GO);
+			Closer("BTN_Puzzle_Map_Close", ui_CS.LJ_UI_Puzzle_Next_Before_MR_GO, ui_CS.LJ_UI_Puzzle_GO);
 			foreach (string body in new[] { "LJ_Body_Role_Blue_GO", "LJ_Body_Role_Pink_GO", "LJ_Body_Role_Black_GO" })
 			{
 				((GameObject)typeof(LJ_Common_UI).GetField(body).GetValue(ui_CS)).AddComponent<LJ_Animation>();
