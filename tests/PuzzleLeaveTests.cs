@@ -131,12 +131,10 @@ public class LeavingTests
 		Play.AtMap(new Dictionary<string, object> { ["Player_Life"] = 2 });
 		Engine.Broadcast("OnApplicationPause", true);
 		Assert.True(Play.Saved<LJ_SaveData_Player>().LJ_ApplicationPause_BOO);
-		DateTime then = DateTime.Now - TimeSpan.FromMinutes(31);
-		PlayerPrefs.SetInt(Play.Guest + "LifeTime_Year", then.Year);
-		PlayerPrefs.SetInt(Play.Guest + "LifeTime_Month", then.Month);
-		PlayerPrefs.SetInt(Play.Guest + "LifeTime_Day", then.Day);
-		PlayerPrefs.SetInt(Play.Guest + "LifeTime_Hour", then.Hour);
-		PlayerPrefs.SetInt(Play.Guest + "LifeTime_Minute", then.Minute);
+		foreach (KeyValuePair<string, object> saved in DailyRewardTests.LastVisit(TimeSpan.FromMinutes(31)))
+		{
+			PlayerPrefs.SetInt(Play.Guest + saved.Key, (int)saved.Value);
+		}
 		Engine.Broadcast("OnApplicationPause", false);
 		Assert.Equal(3, Play.Saved<LJ_SaveData_Player>().LJ_Life);
 		Assert.False(Play.Saved<LJ_SaveData_Player>().LJ_ApplicationPause_BOO);

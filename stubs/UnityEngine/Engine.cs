@@ -26,7 +26,7 @@ namespace UnityEngine
 		/// <summary>Every exception thrown by a script's message, in order.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static bool Quitting { get; internal set; }
-		public static int FrameCount { get; private set; }
+		static int FrameCount;
 
 		/// <summary>Forgets every object, timer, key and setting but the file paths.</summary>
 		public static void Reset()

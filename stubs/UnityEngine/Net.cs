@@ -11,9 +11,8 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
-			if (!url.Contains("://") && File.Exists(path) || url.StartsWith("file://") && File.Exists(path))
+			if ((url.StartsWith("file://") || !url.Contains("://")) && File.Exists(path))
 			{
-				bytes = File.ReadAllBytes(path);
 				texture = new Texture2D { name = Path.GetFileNameWithoutExtension(path) };
 			}
 			else { error = "no network: " + url; }
@@ -22,7 +21,6 @@ namespace UnityEngine
 
 		public bool isDone { get; }
 		public string error { get; }
-		public byte[] bytes { get; }
 		public Texture2D texture { get; }
 	}
 

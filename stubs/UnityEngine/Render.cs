@@ -38,8 +38,7 @@ namespace UnityEngine
 	public class ParticleEmitter : Component
 	{
 		public bool emit;
-		public int emitted { get; private set; }
-		public void Emit() { emitted++; }
+		public void Emit() { }
 	}
 
 	public class AudioClip : Object { }

@@ -11,8 +11,8 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		/// <summary>One frame is 0.02 s of game time times timeScale.</summary>
 		public static float deltaTime { get { return 0.02f * timeScale; } }
+		/// <summary>Game time so far, for invokes and delayed destroys.</summary>
 		internal static double now;
-		public static float time { get { return (float)now; } }
 	}
 
 	public static class Input
@@ -50,10 +50,7 @@ namespace UnityEngine
 
 		public static bool GetKey(string name) { return keys.Contains(name.ToLowerInvariant()); }
 		public static bool GetKeyDown(string name) { return GetKey(name); }
-		public static bool GetKeyDown(KeyCode key)
-		{
-			return key == KeyCode.Mouse0 ? mouseDown : GetKey(key.ToString());
-		}
+		public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Mouse0 && mouseDown; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
