@@ -46,8 +46,8 @@ namespace Host
 		static void Login()
 		{
 			Make("LJ_Login", null, typeof(LJ_Login));
-			Make("BTN_Login_Guest", null, typeof(LJ_ButtonEvent_Login));
-			Make("BTN_Login_FB", null, typeof(LJ_ButtonEvent_Login)).GetComponent<LJ_ButtonEvent_Login>().LJ_Login_With_FB = true;
+			Button<LJ_ButtonEvent_Login>("BTN_Login_Guest");
+			Button<LJ_ButtonEvent_Login>("BTN_Login_FB").LJ_Login_With_FB = true;
 		}
 
 		static void SelectLevel()
@@ -83,12 +83,13 @@ namespace Host
 			GameObject all = Make("Map_All", map.transform);
 			map.GetComponent<LJ_Map_Control>().LJ_Map_All_GO = all;
 			map.GetComponent<LJ_Map_Control>().LJ_UI_Mask_GO = info_CS.LJ_UI_Mask_GO;
-			for (int i = 1; i <= 60; i++)
+			LJ_SaveData_Game game_CS = GameObject.Find("LJ_SaveData").GetComponent<LJ_SaveData_Game>();
+			for (int i = 1; i <= game_CS.LJ_Level_Max; i++)
 			{
 				string name = "Level_Select_" + i;
 				LJ_Level_Select level_CS = Make(name, all.transform, typeof(LJ_Level_Select)).GetComponent<LJ_Level_Select>();
 				level_CS.LJ_This_Level_Number = i;
-				level_CS.transform.localPosition = GameObject.Find("LJ_SaveData").GetComponent<LJ_SaveData_Game>().LJ_Get_Level_Position_FUN(i - 1);
+				level_CS.transform.localPosition = game_CS.LJ_Get_Level_Position_FUN(i - 1);
 				level_CS.LJ_Image_Normal_GO = Make(name + "_Normal", level_CS.transform, typeof(MeshRenderer));
 				level_CS.LJ_Image_Close_GO = Page(name + "_Close", level_CS.transform);
 				level_CS.LJ_Image_New_GO = Page(name + "_New", level_CS.transform);
