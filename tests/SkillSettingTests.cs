@@ -130,17 +130,10 @@ public class SettingTests
 	[Fact]
 	public void Delete_data_clears_the_saved_data_and_quits()
 	{
-		string prefs = Play.Prefs();
-		Game game = Game.Start(prefs, 1);
-		game.Run("wait 2");
-		game.Run("click BTN_Login_Guest");
-		game.Run("wait 1");
-		game.Run("click Level_Select_1");
-		game.Run("click BTN_Level_Sure_Enter");
-		game.Run("wait 1");
+		Game game = Play.AtLevel(1);
 		Assert.True(PlayerPrefs.HasKey(Play.Guest + "Player_Life"));
 		game.Run("click BTN_Delete_Data");
 		Assert.True(game.Ended);
-		Assert.DoesNotContain(Play.Guest + "Player_Life", File.ReadAllText(prefs));
+		Assert.DoesNotContain(Play.Guest + "Player_Life", File.ReadAllText(PlayerPrefs.LJ_Path));
 	}
 }
