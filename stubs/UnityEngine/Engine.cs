@@ -79,13 +79,7 @@ namespace UnityEngine
 		/// <summary>A tap on the object (OnMouseUpAsButton), then one frame.</summary>
 		public static void Tap(GameObject go)
 		{
-			if (LJ_In_Scene(go) && go.activeInHierarchy)
-			{
-				foreach (Component c in go.components.ToArray())
-				{
-					if (c is Behaviour b && b.enabled && !c.destroyed) { LJ_Send(c, "OnMouseUpAsButton"); }
-				}
-			}
+			if (LJ_In_Scene(go)) { LJ_Message(go, "OnMouseUpAsButton"); }
 			Frame();
 		}
 
@@ -208,13 +202,13 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Sends a message to every enabled behaviour of the component's object.</summary>
-		internal static void LJ_Message(Component c, string method, object arg)
+		/// <summary>Sends a message to every enabled behaviour of an active object.</summary>
+		internal static void LJ_Message(GameObject go, string method, params object[] args)
 		{
-			if (c.destroyed || !c.gameObject.activeInHierarchy) { return; }
-			foreach (Component target in c.gameObject.components.ToArray())
+			if (go.destroyed || !go.activeInHierarchy) { return; }
+			foreach (Component target in go.components.ToArray())
 			{
-				if (target is MonoBehaviour b && b.enabled && !b.destroyed) { LJ_Send(target, method, arg); }
+				if (target is MonoBehaviour b && b.enabled && !b.destroyed) { LJ_Send(target, method, args); }
 			}
 		}
 

@@ -115,8 +115,8 @@ namespace UnityEngine
 			{
 				if (a.isTrigger || b.isTrigger)
 				{
-					Engine.LJ_Message(a, "OnTriggerStay", b);
-					Engine.LJ_Message(b, "OnTriggerStay", a);
+					Tell(a, "OnTriggerStay", b);
+					Tell(b, "OnTriggerStay", a);
 				}
 			}
 		}
@@ -142,17 +142,23 @@ namespace UnityEngine
 					if (touching.Contains((a, b))) { continue; }
 					if (a.isTrigger || b.isTrigger)
 					{
-						Engine.LJ_Message(a, "OnTriggerEnter", b);
-						Engine.LJ_Message(b, "OnTriggerEnter", a);
+						Tell(a, "OnTriggerEnter", b);
+						Tell(b, "OnTriggerEnter", a);
 						continue;
 					}
 					Reflect(ra, a, b, overlap.Value);
 					Reflect(rb, b, a, overlap.Value);
-					Engine.LJ_Message(a, "OnCollisionEnter", new Collision(b.gameObject));
-					Engine.LJ_Message(b, "OnCollisionEnter", new Collision(a.gameObject));
+					Tell(a, "OnCollisionEnter", new Collision(b.gameObject));
+					Tell(b, "OnCollisionEnter", new Collision(a.gameObject));
 				}
 			}
 			touching = now;
+		}
+
+		/// <summary>A message to the collider's object, while the collider is there.</summary>
+		static void Tell(Collider c, string method, object arg)
+		{
+			if (!c.destroyed) { Engine.LJ_Message(c.gameObject, method, arg); }
 		}
 
 		/// <summary>A bouncy body: its velocity reflected on the axis of least overlap, when it moves into the other box.</summary>
