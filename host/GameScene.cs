@@ -63,8 +63,14 @@ namespace Host
 				click.Target = buttons_CS;
 				click.Method = method;
 			}
-			Button<LJ_ButtonEvent_InGame_Start_Game>("BTN_Start_Again").LJ_Close_Target_Page_GO =
-				new[] { game_CS.ChallengeSuccess_Page_GO, game_CS.LJ_ChallengeFails_Page_GO, game_CS.LJ_CanShot_Mask_GOS[0] };
+			// on the Level_Sure page that Continue / Replay open: the chosen level, started without reloading the scene
+			Button<LJ_ButtonEvent_InGame_Start_Game>("BTN_Start_Again", ui_CS.LJ_Level_Sure_Page_GO).LJ_Close_Target_Page_GO =
+				new[] { game_CS.ChallengeSuccess_Page_GO, game_CS.LJ_ChallengeFails_Page_GO, game_CS.LJ_CanShot_Mask_GOS[0], ui_CS.LJ_Level_Sure_Page_GO };
+			// Common_UI's buttons that act on the level join this scene's control center
+			foreach (Component c in Tree(ui_CS.gameObject).SelectMany(go_components))
+			{
+				foreach (System.Reflection.FieldInfo f in c.GetType().GetFields().Where(f => f.FieldType == typeof(LJ_Scene_Control_Center))) { f.SetValue(c, scene_CS); }
+			}
 
 			// the play field: walls with inner faces at x = ±7.5 and y = 12.5, the bottom below the paddle
 			Box("Wall_Left", null, -8, 3, 1, 40, "Wall");

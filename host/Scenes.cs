@@ -13,6 +13,8 @@ namespace Host
 		{
 			HashSet<GameObject> before = new HashSet<GameObject>(Engine.Objects);
 			prefabs.Clear();
+			// the Game scene's button on Common_UI's Level_Sure page goes with its scene
+			foreach (GameObject left in Engine.Objects.Where(g => g.name == "BTN_Start_Again")) { UnityEngine.Object.Destroy(left); }
 			GameObject camera = Make("Main Camera", null, typeof(Camera));
 			camera.tag = "MainCamera";
 			camera.transform.localPosition = new Vector3(0, 4, 0);

@@ -65,13 +65,20 @@ public class LevelTests
 		Assert.Equal(0, Play.Saved<LJ_SaveData_Player>().LJ_Life);
 		Assert.True(Play.Shown("Fail_Page"));
 
-		game.Run("click BTN_Fail_Back_To_Map");
-		game.Run("wait 1");
-		game.Run("click Level_Select_1");
+		game.Run("click BTN_Fail_Replay");
 		game.Run("click BTN_Level_Sure_Enter");
 		game.Run("wait 1");
-		Assert.Equal("SelectLevel", game.Loaded[^1]);
+		Assert.Equal("Game", game.Loaded[^1]);
 		Assert.True(Play.Shown("LJ_Life_Warn_Page_GO"));
+		game.Run("click BTN_Life_Warn_See_AD");
+		Assert.False(Play.Shown("LJ_Life_Warn_Page_GO"));
+		Assert.True(Play.Shown("LJ_Reward_Page_Get_Life_GO"));
+		Assert.True(Play.Shown("LJ_GamePlay_Life_1_Go"));
+		Assert.Equal(1, Play.Saved<LJ_SaveData_Player>().LJ_Life);
+		game.Run("click BTN_Reward_Close");
+		game.Run("click BTN_Level_Sure_Enter");
+		game.Run("wait 1");
+		Assert.Equal(new[] { "Game", "Game" }, game.Loaded.Skip(game.Loaded.Count - 2));
 		Assert.Empty(Engine.Errors);
 	}
 }
@@ -203,10 +210,13 @@ public class AfterLevelTests
 		Assert.StartsWith("LJ_Level_Sure_Page_Level_TM active=True text=1 ", Game.Show("LJ_Level_Sure_Page_Level_TM"));
 		game.Run("click BTN_Level_Sure_Close");
 		Assert.True(Play.Shown("Success_Page"));
+		Assert.False(Play.Shown("BTN_Start_Again"));
 
+		game.Run("click BTN_Replay");
 		game.Run("click BTN_Start_Again");
 		game.Run("wait 0.1");
 		Assert.False(Play.Shown("Success_Page"));
+		Assert.False(Play.Shown("LJ_Level_Sure_Page_GO"));
 		Assert.Equal(GameStates.beforeGame, Play.Main<gameManager>().gameState);
 		Assert.Equal(3, Bricks());
 		Assert.True(Play.Shown("LJ_Explanation_Page_GO"));
@@ -217,11 +227,13 @@ public class AfterLevelTests
 
 		game.Run("click BTN_Continue");
 		Assert.StartsWith("LJ_Level_Sure_Page_Level_TM active=True text=2 ", Game.Show("LJ_Level_Sure_Page_Level_TM"));
-		game.Run("click BTN_Level_Sure_Enter");
-		game.Run("wait 1");
-		Assert.Equal(new[] { "Game", "Game" }, game.Loaded.Skip(game.Loaded.Count - 2));
-		Assert.Equal("2", Play.Main<LJ_Scene_Control_Center>().LJ_UI_Level_Text.text);
+		game.Run("click BTN_Start_Again");
+		game.Run("wait 0.1");
+		Assert.False(Play.Shown("LJ_Level_Sure_Page_GO"));
+		Assert.Equal(1, Play.Main<LJ_Scene_Control_Center>().LJ_Level_Now);
 		Assert.True(Bricks() > 3);
+		Play.Launch(game);
+		Assert.Equal(GameStates.game, Play.Main<gameManager>().gameState);
 		Assert.Empty(Engine.Errors);
 	}
 }
