@@ -76,11 +76,13 @@ namespace Host
 			Box("Wall_Left", null, -8, 3, 1, 40, "Wall");
 			Box("Wall_Right", null, 8, 3, 1, 40, "Wall");
 			Box("Wall_Top", null, 0, 13, 17, 1, "Wall");
-			Box("Bottom", null, 0, -8.5f, 17, 1, "BallLost");
+			// the bottom and the paddle deep enough to meet what bosses 2 and 3 drop at their own depth (up to Z + 6.5)
+			Box("Bottom", null, 0, -8.5f, 17, 1, "BallLost").transform.localScale = new Vector3(17, 1, 14);
 			game_CS.LJ_Protection_Line_GO = Box("Protection_Line", null, 0, -7, 15, 0.2f, null, typeof(LJ_Protection_Line));
 			game_CS.LJ_Protection_Line_GO.SetActive(false);
 
 			GameObject player = Box("Player", null, 0, -6, 2, 0.4f, "Player", typeof(playerController));
+			player.transform.localScale = new Vector3(2, 0.4f, 14);
 			playerController player_CS = player.GetComponent<playerController>();
 			game_CS.LJ_Player_GO = player;
 			player_CS.LJ_Bullet_GO = Prefab(Box("Bullet", null, 0, 0, 0.2f, 0.4f, null, typeof(Rigidbody), typeof(LJ_Bullet)));

@@ -323,6 +323,12 @@ public class BossTests
 		Play.Main<gameManager>().LJ_Ball.rigidbody.isKinematic = false;
 		boss = Boss("Boss_3");
 		HitUntilDead(game, boss, () => boss.GetComponent<LJ_AI_3_Move>().LJ_Dead, 1.1f);
+		// the item it drops at its own depth falls onto a paddle under it
+		GameObject item = Engine.Objects.Single(g => g.name == "Skill_Item(Clone)");
+		Play.Main<gameManager>().LJ_Player_GO.transform.position = new Vector3(item.transform.position.x, -6, 203.8f);
+		game.Run("wait 4");
+		Assert.False(item);
+		Assert.Equal(1, Play.Main<LJ_Scene_Control_Center>().LJ_LevelPlay_Eat_Skill_Item);
 		Assert.Empty(Engine.Errors);
 	}
 }
