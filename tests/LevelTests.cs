@@ -27,7 +27,7 @@ public class LevelTests
 		game.Run("wait 15");
 		Assert.True(Play.Shown("Success_Page"));
 		LJ_Scene_Control_Center scene_CS = Play.Main<LJ_Scene_Control_Center>();
-		Assert.True(scene_CS.LJ_LevelPlay_Star >= 1);
+		Assert.Equal(3, scene_CS.LJ_LevelPlay_Star);
 		Assert.Equal(scene_CS.LJ_LevelPlay_Star, PlayerPrefs.GetInt(Play.Guest + "Level_0StarBlue"));
 		Assert.True(PlayerPrefs.GetFloat(Play.Guest + "Level_0UseTimeBlue") < 15);
 		Assert.Equal(0, PlayerPrefs.GetInt(Play.Guest + "Level_0UseBallBlue"));
@@ -38,7 +38,7 @@ public class LevelTests
 		Assert.Equal("SelectLevel", game.Loaded[^1]);
 		Assert.False(Play.Shown("Level_Select_2_Close"));
 		Assert.True(Play.Shown("Level_Select_2_New"));
-		Assert.True(Play.Shown("Level_Select_1_Star_1"));
+		Assert.True(Play.Shown("Level_Select_1_Star_3"));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -75,7 +75,7 @@ public class LevelTests
 		Assert.True(Play.Shown("LJ_Reward_Page_Get_Life_GO"));
 		Assert.True(Play.Shown("LJ_GamePlay_Life_1_Go"));
 		Assert.Equal(1, Play.Saved<LJ_SaveData_Player>().LJ_Life);
-		game.Run("click BTN_Reward_Close");
+		while (Play.Shown("LJ_Reward_Page_GO")) { game.Run("click BTN_Reward_Close"); }
 		game.Run("click BTN_Level_Sure_Enter");
 		game.Run("wait 1");
 		Assert.Equal(new[] { "Game", "Game" }, game.Loaded.Skip(game.Loaded.Count - 2));
@@ -204,6 +204,7 @@ public class AfterLevelTests
 		Play.Launch(game);
 		game.Run("wait 15");
 		Assert.True(Play.Shown("Success_Page"));
+		while (Play.Shown("LJ_Reward_Page_GO")) { game.Run("click BTN_Reward_Close"); }
 
 		game.Run("click BTN_Replay");
 		Assert.False(Play.Shown("Success_Page"));
