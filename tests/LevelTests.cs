@@ -232,6 +232,7 @@ public class AfterLevelTests
 		game.Run("wait 0.1");
 		Assert.False(Play.Shown("LJ_Level_Sure_Page_GO"));
 		Assert.Equal(1, Play.Main<LJ_Scene_Control_Center>().LJ_Level_Now);
+		Assert.StartsWith("LJ_UI_Level_Text active=True text=2 ", Game.Show("LJ_UI_Level_Text"));
 		Assert.True(Bricks() > 3);
 		Play.Launch(game);
 		Assert.Equal(GameStates.game, Play.Main<gameManager>().gameState);

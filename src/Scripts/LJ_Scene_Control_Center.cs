@@ -662,6 +662,8 @@ public class LJ_Scene_Control_Center : MonoBehaviour
 
         LJ_gameManager_CS.gameState = GameStates.levelComplete;
 
+        LJ_UI_Level_Text.text = (LJ_Level_Now + 1).ToString();
+
         LJ_LevelPlay_Time = 0;
         LJ_LevelPlay_Eat_Skill_Item = 0;
         LJ_LevelPlay_Eat_Carrot = 0;
