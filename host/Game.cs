@@ -50,7 +50,8 @@ namespace Host
 					return null;
 				case "down":
 				case "move":
-					float[] xy = arg.Split(' ').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+					float[] xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+					if (xy.Length != 2) { return words[0] + " takes X Y"; }
 					Input.LJ_Finger(words[0], xy[0], xy[1]);
 					Engine.Frame();
 					return null;

@@ -116,8 +116,9 @@ public class SkillItemTests
 		Assert.Equal(3, player.transform.localScale.x, 3);
 		Drop(game, PowerType.shorter);
 		Assert.Equal(1, player.transform.localScale.x, 3);
+		float speed = ball_CS.ballSpeed;
 		Drop(game, PowerType.ball_fast);
-		Assert.Equal(2 * balls_CS.LJ_Original_Speed, ball_CS.ballSpeed, 3);
+		Assert.Equal(2 * speed, ball_CS.ballSpeed, 3);
 		Drop(game, PowerType.copy_ball);
 		Assert.Equal(2, balls_CS.LJ_ballController_List_CS.Count);
 		Drop(game, PowerType.through);
@@ -268,7 +269,11 @@ public class BossTests
 		Assert.Equal(BGM_Enum.InGame_Boss, GameObject.Find("LJ_Music_All").GetComponent<LJ_Music_All>().LJ_BGM_CS.LJ_BGM_Enum_Now);
 		Play.Launch(game);
 		GameObject boss = Boss("Boss_1");
+		// a boss with only two pieces of equipment dies as well
+		LJ_Boss_1_Collision collision_CS = boss.GetComponent<LJ_Boss_1_Collision>();
+		collision_CS.LJ_Equipment_GO = collision_CS.LJ_Equipment_GO.Take(2).ToArray();
 		HitUntilDead(game, boss, () => boss.GetComponent<LJ_Boss_1_Action>().LJ_Dead, 0.3f);
+		Assert.False(collision_CS.LJ_Equipment_GO[1].activeSelf);
 		game.Run("wait 2");
 		Assert.False(boss);
 		game.Run("wait 1");
@@ -331,6 +336,8 @@ public class BossTests
 		game.Run("wait 4");
 		Assert.False(item);
 		Assert.Equal(1, Play.Main<LJ_Scene_Control_Center>().LJ_LevelPlay_Eat_Skill_Item);
+		// the camera is back in place once the last shake is over
+		Assert.Equal(still, camera.transform.position);
 		Assert.Empty(Engine.Errors);
 	}
 }

@@ -138,5 +138,18 @@ public class LeavingTests
 		Engine.Broadcast("OnApplicationPause", false);
 		Assert.Equal(3, Play.Saved<LJ_SaveData_Player>().LJ_Life);
 		Assert.False(Play.Saved<LJ_SaveData_Player>().LJ_ApplicationPause_BOO);
+
+		// the life that came while playing is not counted again at a pause: 5 minutes away, then 25 played
+		Game game = Play.AtMap(DailyRewardTests.LastVisit(TimeSpan.FromMinutes(5), new Dictionary<string, object> { ["Player_Life"] = 2 }));
+		Time.timeScale = 60;
+		game.Run("wait 25.1");
+		Assert.Equal(3, Play.Saved<LJ_SaveData_Player>().LJ_Life);
+		// the wall clock ran with the play: the time saved at login is 25 minutes old
+		foreach (KeyValuePair<string, object> saved in DailyRewardTests.LastVisit(TimeSpan.FromMinutes(25)))
+		{
+			PlayerPrefs.SetInt(Play.Guest + saved.Key, (int)saved.Value);
+		}
+		Engine.Broadcast("OnApplicationPause", true);
+		Assert.Equal(3, Play.Saved<LJ_SaveData_Player>().LJ_Life);
 	}
 }

@@ -57,6 +57,8 @@ public class StoreTests
 		game.Run("click BTN_Store_Roles");
 		game.Run("click BTN_Role_Pink");
 		Assert.True(Play.Shown("LJ_Body_Role_Pink_GO"));
+		MeshRenderer information = GameObject.Find("Common_UI").GetComponent<LJ_Load_Resources_Texture_System>().LJ_Store_Page_BackPack_1_2_Information_Character_Page_MR;
+		Assert.Equal("角色購買說明底圖", information.material.mainTexture.name);
 		Assert.Equal("300", Text("LJ_Character_Sell_Count_TM"));
 		game.Run("click BTN_Role_Demo_Attack");
 		Assert.Equal(Animation_Type.Attack, GameObject.Find("LJ_Body_Role_Pink_GO").GetComponent<LJ_Animation>().LJ_Animation_Type_Now);

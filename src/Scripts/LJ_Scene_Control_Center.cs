@@ -381,6 +381,10 @@ public class LJ_Scene_Control_Center : MonoBehaviour
         //完成遊戲
         if (LJ_gameManager_CS.gameState == GameStates.game_finish)
         {
+            LJ_Success_Page_Star_1_Go.SetActive(false);
+            LJ_Success_Page_Star_2_Go.SetActive(false);
+            LJ_Success_Page_Star_3_Go.SetActive(false);
+
             switch (LJ_LevelPlay_Star)
             {
                 case 1:

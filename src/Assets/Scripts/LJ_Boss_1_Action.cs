@@ -52,7 +52,7 @@ public bool lj_stop_animation;
 
 	void Update () {
 	if(LJ_Animation_Texture.Length>0){
-	this.LJ_Body_GO.renderer.material.mainTexture=LJ_Animation_Texture[System.Convert.ToInt32(Mathf.Floor(Random.value*LJ_Animation_Texture.Length))];
+	this.LJ_Body_GO.renderer.material.mainTexture=LJ_Animation_Texture[Random.Range(0,LJ_Animation_Texture.Length)];
 	}
 	float lj_Move_Float=Time.deltaTime*LJ_All_Action_Speed;
 	if(LJ_Dead){
@@ -143,8 +143,12 @@ lj_Angle_FUN();
 				ccc=-0.4f;
 				}
 			}
+	if(LJ_Eye_Left_GO!=null){
 	LJ_Eye_Left_GO.transform.localPosition=new Vector3(ccc_init_left_position_x+ccc,this.LJ_Eye_Left_GO.transform.localPosition.y,this.LJ_Eye_Left_GO.transform.localPosition.z);
+	}
+	if(LJ_Eye_Right_GO!=null){
 	LJ_Eye_Right_GO.transform.localPosition=new Vector3(ccc_init_right_position_x+ccc,this.LJ_Eye_Right_GO.transform.localPosition.y,this.LJ_Eye_Right_GO.transform.localPosition.z);
+	}
 
 	}
 	

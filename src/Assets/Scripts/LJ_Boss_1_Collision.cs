@@ -22,13 +22,13 @@ void OnCollisionEnter(Collision target){
 			LJ_Equipment_GO[0].SetActive(false);
 			}
 			}else if(hitCount==0){
-			if(LJ_Equipment_GO.Length>0){
+			if(LJ_Equipment_GO.Length>1){
 			LJ_Equipment_GO[1].SetActive(false);
 			}
-			if(LJ_Equipment_GO.Length>0){
+			if(LJ_Equipment_GO.Length>2){
 			LJ_Equipment_GO[2].SetActive(false);
 			}
-			if(LJ_Equipment_GO.Length>0){
+			if(LJ_Equipment_GO.Length>3){
 			LJ_Equipment_GO[3].SetActive(false);
 			}
 			LJ_Boss_1_Action_CS.LJ_Dead=true;

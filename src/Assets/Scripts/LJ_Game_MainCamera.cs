@@ -41,6 +41,7 @@ public class LJ_Game_MainCamera : MonoBehaviour {
         if (lj_Shock_Camera_Time < 0)
         {
             LJ_Shake_Stop_FUN();
+            return;
         }
         LJ_Target_Camera_GO.transform.localPosition = new Vector3(lj_Shake_Original_Position.x + Random.Range(-0.18f, 0.18f), lj_Shake_Original_Position.y + Random.Range(-0.18f, 0.18f), lj_Shake_Original_Position.z);
     }

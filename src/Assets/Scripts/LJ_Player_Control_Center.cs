@@ -63,6 +63,7 @@ public class LJ_Player_Control_Center : MonoBehaviour {
         {
             case BuyCharacter_Type.Blue:
                 LJ_UI_Role_Blue_GO.renderer.material.mainTexture = Resources.Load("戰鬥介面區/優兔戰鬥介面") as Texture;
+                LJ_BallTouch_Can_Add_Speed = true;
                 break;
 
             //粉紅色角色介面

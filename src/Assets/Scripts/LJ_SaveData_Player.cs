@@ -192,7 +192,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 			LJ_Life = 0;
 		}
 		
-		if(LJ_Life < 5){
+		if(LJ_Life == lj_Player_MaxLife - 1){
 			LJ_LifeTime_NextAddTime = 0;
 		}
 		
@@ -478,6 +478,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 	
 	void OnApplicationPause (bool pauseStatus) {
 		if (pauseStatus){
+			LJ_Save_Time_To_Data_FUN();
 			LJ_Load_Save_Data_Time_FUN();
 			LJ_TimeCalculateToLife_FUN();
 			LJ_Save_Time_To_Data_FUN();		

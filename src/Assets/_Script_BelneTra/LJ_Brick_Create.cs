@@ -44,7 +44,7 @@ public class LJ_Brick_Create : MonoBehaviour {
 		if (LJ_Now_Number >= LJ_Texture_Now.Length) {
 			Destroy (gameObject);
 		} else {
-			lj_Wait_Change_BOO = true;
+			lj_Wait_Change_BOO = LJ_Change_Time > 0;
 			LJ_Target_MR.material.mainTexture = LJ_Texture_Now [LJ_Now_Number];
 
 			if (LJ_Change_Time > 0) {

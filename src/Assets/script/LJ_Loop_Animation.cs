@@ -63,7 +63,7 @@ public class LJ_Loop_Animation : MonoBehaviour
 				lj_Now_Number = 0;
 			}
 
-			lj_Wait_Change_BOO = true;
+			lj_Wait_Change_BOO = LJ_Change_Time > 0;
 			LJ_Target_MR.material.mainTexture = LJ_Texture_Now[lj_Now_Number];
 
 			if (LJ_Change_Time > 0) 

@@ -70,7 +70,7 @@ public class LJ_Once_Animation : MonoBehaviour
 				return;
 			}
 
-			lj_Wait_Change_BOO = true;
+			lj_Wait_Change_BOO = LJ_Change_Time > 0;
 			LJ_Target_MR.material.mainTexture = LJ_Texture_Now[lj_Now_Number];
 
 			if (LJ_Change_Time > 0) 

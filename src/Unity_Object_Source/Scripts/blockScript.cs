@@ -78,6 +78,7 @@ public class blockScript : MonoBehaviour
                         if(blockType == BlockType.TouchCount_X)
                         {
                             LJ_Touch_Count_GO[0].SetActive(false);
+                            lj_Big_And_Small_BOO = false;
                         }
                         else   
                         {

@@ -17,5 +17,7 @@ public class LJ_AI_Follow_Texture : MonoBehaviour
 	public void LJ_Setting_FUN(int lj_number)
 	{
 		this.transform.localPosition = LJ_Position_V3S[lj_number];
+		this.transform.eulerAngles = LJ_Angle_V3S[lj_number];
+		this.transform.localScale = LJ_Scale_V3S[lj_number];
 	}
 }

@@ -52,7 +52,7 @@ public class LJ_Animation : MonoBehaviour
 			{
 				LJ_Now_Number = 0;
 			}
-			lj_Wait_Change_BOO = true;
+			lj_Wait_Change_BOO = LJ_Change_Time > 0;
 			LJ_Target_MR.material.mainTexture = LJ_Texture_Now[LJ_Now_Number];
 			foreach(LJ_Animation_Follow lj_now in LJ_Animation_Follow_CSS)
 			{

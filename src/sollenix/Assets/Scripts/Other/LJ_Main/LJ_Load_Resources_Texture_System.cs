@@ -88,6 +88,8 @@ public class LJ_Load_Resources_Texture_System : MonoBehaviour {
 				LJ_Store_Page_UI_Background_MR.material.mainTexture = null;
 				LJ_Store_Page_BackPack_1_1_All_Item_MR.material.mainTexture = null;
 				LJ_Store_Page_BackPack_1_1_All_Character_MR.material.mainTexture = null;
+				LJ_Store_Page_BackPack_1_2_Buy_Item_Page_MR.material.mainTexture = null;
+				LJ_Store_Page_BackPack_1_2_Information_Character_Page_MR.material.mainTexture = null;
 				LJ_Store_Page_GameMoney_MR.material.mainTexture = null;
 			}
 		}
@@ -287,9 +289,9 @@ public class LJ_Load_Resources_Texture_System : MonoBehaviour {
 				//判斷LJ_Store_Page_UI_Background_MR圖是否有值
 				if(LJ_Store_Page_UI_Background_MR.material.mainTexture == null) 
 					LJ_Store_Page_UI_Background_MR.material.mainTexture = Resources.Load("UI/購買區介面/購買頁底圖") as Texture;
-				//判斷LJ_Store_Page_BackPack_1_1_All_Character_MR圖是否有值
-				if(LJ_Store_Page_BackPack_1_1_All_Character_MR.material.mainTexture == null) 
-					LJ_Store_Page_BackPack_1_1_All_Character_MR.material.mainTexture = Resources.Load("UI/購買區介面/角色購買說明底圖") as Texture;
+				//判斷LJ_Store_Page_BackPack_1_2_Information_Character_Page_MR圖是否有值
+				if(LJ_Store_Page_BackPack_1_2_Information_Character_Page_MR.material.mainTexture == null) 
+					LJ_Store_Page_BackPack_1_2_Information_Character_Page_MR.material.mainTexture = Resources.Load("UI/購買區介面/角色購買說明底圖") as Texture;
 				break;
 			
 			//購買區介面 - 購買 - 小框 buy_item_
