@@ -12,38 +12,38 @@ public GameObject LJ_Eye_Right_GO;
 public GameObject LJ_Eye_Left_GO;
 public GameObject LJ_TouchRange_GO;
 public bool LJ_Dead;
-public float aaa;
-public bool aaa_add_sub;
-public float bbb;
-public bool bbb_add_sub;
-public float ccc;
-public float ccc_init_left_position_x;
-public float ccc_init_right_position_x;
-public bool ccc_add_sub;
+public float LJ_Hand_Angle;
+public bool LJ_Hand_Angle_Add_Sub;
+public float LJ_Foot_Angle;
+public bool LJ_Foot_Angle_Add_Sub;
+public float LJ_Eye_Offset_X;
+public float LJ_Eye_Left_Init_X;
+public float LJ_Eye_Right_Init_X;
+public bool LJ_Eye_Offset_Add_Sub;
 public Texture[] LJ_Animation_Texture;
-public float ddd_max_up;
-public float ddd_max_down;
-public float ddd_max_left;
-public float ddd_max_right;
-public bool ddd_start_move;
-public float ddd_time;
-public float ddd_save;
+public float LJ_Max_Up;
+public float LJ_Max_Down;
+public float LJ_Max_Left;
+public float LJ_Max_Right;
+public bool LJ_Start_Move;
+public float LJ_Time;
+public float LJ_Random_Way;
 public bool lj_stop_animation;
 
 	void Start () {
-	aaa_add_sub=true;
-	bbb_add_sub=true;
+	LJ_Hand_Angle_Add_Sub=true;
+	LJ_Foot_Angle_Add_Sub=true;
 	if(LJ_Eye_Left_GO!=null){
-	ccc_init_left_position_x=LJ_Eye_Left_GO.transform.localPosition.x;
+	LJ_Eye_Left_Init_X=LJ_Eye_Left_GO.transform.localPosition.x;
 	}
 	if(LJ_Eye_Right_GO!=null){
-	ccc_init_right_position_x=LJ_Eye_Right_GO.transform.localPosition.x;
+	LJ_Eye_Right_Init_X=LJ_Eye_Right_GO.transform.localPosition.x;
 	}
-	ddd_start_move=true;
-	ddd_max_up=LJ_Body_GO.transform.localPosition.y+2;
-	ddd_max_down=LJ_Body_GO.transform.localPosition.y-2;
-	ddd_max_left=LJ_Body_GO.transform.localPosition.x-2;
-	ddd_max_right=LJ_Body_GO.transform.localPosition.x+2;
+	LJ_Start_Move=true;
+	LJ_Max_Up=LJ_Body_GO.transform.localPosition.y+2;
+	LJ_Max_Down=LJ_Body_GO.transform.localPosition.y-2;
+	LJ_Max_Left=LJ_Body_GO.transform.localPosition.x-2;
+	LJ_Max_Right=LJ_Body_GO.transform.localPosition.x+2;
 	if(LJ_TouchRange_GO!=null){
 		this.LJ_TouchRange_GO.transform.position=new Vector3(this.LJ_TouchRange_GO.transform.position.x,this.LJ_TouchRange_GO.transform.position.y,0);
 		}
@@ -65,60 +65,60 @@ lj_Angle_FUN();
 	return;
 	}
 
-	if(!ddd_start_move){
+	if(!LJ_Start_Move){
 
-		ddd_save=Random.value*100;
-		ddd_time=Random.Range(1f,3f);
-		ddd_start_move=true;
+		LJ_Random_Way=Random.value*100;
+		LJ_Time=Random.Range(1f,3f);
+		LJ_Start_Move=true;
 
 		}else{
 
-		if(ddd_save>=0&ddd_save<20){
+		if(LJ_Random_Way>=0&LJ_Random_Way<20){
 		
 		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x,this.LJ_Body_GO.transform.localPosition.y+lj_Move_Float,this.LJ_Body_GO.transform.localPosition.z);
 		lj_Angle_FUN();
 		
-		if(ddd_max_up<=this.LJ_Body_GO.transform.localPosition.y){
-		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x,ddd_max_up,this.LJ_Body_GO.transform.localPosition.z);
-		ddd_start_move=false;
+		if(LJ_Max_Up<=this.LJ_Body_GO.transform.localPosition.y){
+		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x,LJ_Max_Up,this.LJ_Body_GO.transform.localPosition.z);
+		LJ_Start_Move=false;
 		}
 		
-		}else if(ddd_save>=20&ddd_save<40){
+		}else if(LJ_Random_Way>=20&LJ_Random_Way<40){
 		
 		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x,this.LJ_Body_GO.transform.localPosition.y-lj_Move_Float,this.LJ_Body_GO.transform.localPosition.z);
 		lj_Angle_FUN();
 		
-		if(ddd_max_down>=this.LJ_Body_GO.transform.localPosition.y){
-		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x,ddd_max_down,this.LJ_Body_GO.transform.localPosition.z);
-		ddd_start_move=false;
+		if(LJ_Max_Down>=this.LJ_Body_GO.transform.localPosition.y){
+		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x,LJ_Max_Down,this.LJ_Body_GO.transform.localPosition.z);
+		LJ_Start_Move=false;
 		}
 		
-		}else if(ddd_save>=40&ddd_save<60){
+		}else if(LJ_Random_Way>=40&LJ_Random_Way<60){
 		
 		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x-lj_Move_Float,this.LJ_Body_GO.transform.localPosition.y,this.LJ_Body_GO.transform.localPosition.z);
 		lj_Angle_FUN();
 		
-		if(ddd_max_left>=this.LJ_Body_GO.transform.localPosition.x){
-		this.LJ_Body_GO.transform.localPosition=new Vector3(ddd_max_left,this.LJ_Body_GO.transform.localPosition.y,this.LJ_Body_GO.transform.localPosition.z);
-		ddd_start_move=false;
+		if(LJ_Max_Left>=this.LJ_Body_GO.transform.localPosition.x){
+		this.LJ_Body_GO.transform.localPosition=new Vector3(LJ_Max_Left,this.LJ_Body_GO.transform.localPosition.y,this.LJ_Body_GO.transform.localPosition.z);
+		LJ_Start_Move=false;
 		}
 		
-		}else if(ddd_save>=60&ddd_save<80){
+		}else if(LJ_Random_Way>=60&LJ_Random_Way<80){
 		
 		this.LJ_Body_GO.transform.localPosition=new Vector3(this.LJ_Body_GO.transform.localPosition.x+lj_Move_Float,this.LJ_Body_GO.transform.localPosition.y,this.LJ_Body_GO.transform.localPosition.z);
 		lj_Angle_FUN();
 		
-		if(ddd_max_right<=this.LJ_Body_GO.transform.localPosition.x){
-		this.LJ_Body_GO.transform.localPosition=new Vector3(ddd_max_right,this.LJ_Body_GO.transform.localPosition.y,this.LJ_Body_GO.transform.localPosition.z);
-		ddd_start_move=false;
+		if(LJ_Max_Right<=this.LJ_Body_GO.transform.localPosition.x){
+		this.LJ_Body_GO.transform.localPosition=new Vector3(LJ_Max_Right,this.LJ_Body_GO.transform.localPosition.y,this.LJ_Body_GO.transform.localPosition.z);
+		LJ_Start_Move=false;
 		}
 		
 		}else{
 		
 		}
-		ddd_time-=Time.deltaTime*LJ_All_Action_Speed;
-		if(ddd_time<=0){
-		ddd_start_move=false;
+		LJ_Time-=Time.deltaTime*LJ_All_Action_Speed;
+		if(LJ_Time<=0){
+		LJ_Start_Move=false;
 		}
 		}
 
@@ -130,24 +130,24 @@ lj_Angle_FUN();
 	if(lj_stop_animation){
 	return;
 	}
-	if(ccc_add_sub){
-			ccc+=Time.deltaTime*LJ_All_Action_Speed*0.5f;
-			if(ccc>=0){
-				ccc_add_sub=false;
-				ccc=0;
+	if(LJ_Eye_Offset_Add_Sub){
+			LJ_Eye_Offset_X+=Time.deltaTime*LJ_All_Action_Speed*0.5f;
+			if(LJ_Eye_Offset_X>=0){
+				LJ_Eye_Offset_Add_Sub=false;
+				LJ_Eye_Offset_X=0;
 				}
-			}else if(!ccc_add_sub){
-			ccc-=Time.deltaTime*LJ_All_Action_Speed*0.5f;;
-			if(ccc<=-0.4f){
-				ccc_add_sub=true;
-				ccc=-0.4f;
+			}else if(!LJ_Eye_Offset_Add_Sub){
+			LJ_Eye_Offset_X-=Time.deltaTime*LJ_All_Action_Speed*0.5f;;
+			if(LJ_Eye_Offset_X<=-0.4f){
+				LJ_Eye_Offset_Add_Sub=true;
+				LJ_Eye_Offset_X=-0.4f;
 				}
 			}
 	if(LJ_Eye_Left_GO!=null){
-	LJ_Eye_Left_GO.transform.localPosition=new Vector3(ccc_init_left_position_x+ccc,this.LJ_Eye_Left_GO.transform.localPosition.y,this.LJ_Eye_Left_GO.transform.localPosition.z);
+	LJ_Eye_Left_GO.transform.localPosition=new Vector3(LJ_Eye_Left_Init_X+LJ_Eye_Offset_X,this.LJ_Eye_Left_GO.transform.localPosition.y,this.LJ_Eye_Left_GO.transform.localPosition.z);
 	}
 	if(LJ_Eye_Right_GO!=null){
-	LJ_Eye_Right_GO.transform.localPosition=new Vector3(ccc_init_right_position_x+ccc,this.LJ_Eye_Right_GO.transform.localPosition.y,this.LJ_Eye_Right_GO.transform.localPosition.z);
+	LJ_Eye_Right_GO.transform.localPosition=new Vector3(LJ_Eye_Right_Init_X+LJ_Eye_Offset_X,this.LJ_Eye_Right_GO.transform.localPosition.y,this.LJ_Eye_Right_GO.transform.localPosition.z);
 	}
 
 	}
@@ -156,39 +156,39 @@ lj_Angle_FUN();
 	if(lj_stop_animation){
 	return;
 	}
-	if(aaa_add_sub){
-			aaa+=Time.deltaTime*LJ_All_Action_Speed*50f;
-			if(aaa>=15f){
-				aaa_add_sub=false;
-				aaa=15f;
+	if(LJ_Hand_Angle_Add_Sub){
+			LJ_Hand_Angle+=Time.deltaTime*LJ_All_Action_Speed*50f;
+			if(LJ_Hand_Angle>=15f){
+				LJ_Hand_Angle_Add_Sub=false;
+				LJ_Hand_Angle=15f;
 				}
-			}else if(!aaa_add_sub){
-			aaa-=Time.deltaTime*LJ_All_Action_Speed*50f;;
-			if(aaa<=0){
-				aaa_add_sub=true;
-				aaa=0;
+			}else if(!LJ_Hand_Angle_Add_Sub){
+			LJ_Hand_Angle-=Time.deltaTime*LJ_All_Action_Speed*50f;;
+			if(LJ_Hand_Angle<=0){
+				LJ_Hand_Angle_Add_Sub=true;
+				LJ_Hand_Angle=0;
 				}
 			}
-	this.LJ_Hand_Left_GO.transform.eulerAngles=new Vector3(0,0,aaa);
-	this.LJ_Hand_Right_GO.transform.eulerAngles=new Vector3(0,0,-aaa);
+	this.LJ_Hand_Left_GO.transform.eulerAngles=new Vector3(0,0,LJ_Hand_Angle);
+	this.LJ_Hand_Right_GO.transform.eulerAngles=new Vector3(0,0,-LJ_Hand_Angle);
 
 	
-	if(bbb_add_sub){
-			bbb+=Time.deltaTime*LJ_All_Action_Speed*40;
-			if(bbb>=8){
-				bbb_add_sub=false;
-					bbb=8;
+	if(LJ_Foot_Angle_Add_Sub){
+			LJ_Foot_Angle+=Time.deltaTime*LJ_All_Action_Speed*40;
+			if(LJ_Foot_Angle>=8){
+				LJ_Foot_Angle_Add_Sub=false;
+					LJ_Foot_Angle=8;
 				}
-			}else if(!bbb_add_sub){
-			bbb-=Time.deltaTime*LJ_All_Action_Speed*40;
-			if(bbb<=-5){
-				bbb_add_sub=true;
-					bbb=-5;
+			}else if(!LJ_Foot_Angle_Add_Sub){
+			LJ_Foot_Angle-=Time.deltaTime*LJ_All_Action_Speed*40;
+			if(LJ_Foot_Angle<=-5){
+				LJ_Foot_Angle_Add_Sub=true;
+					LJ_Foot_Angle=-5;
 				}
 			}
 
-	this.LJ_Foot_Left_GO.transform.eulerAngles=new Vector3(0,0,bbb);
-	this.LJ_Foot_Right_GO.transform.eulerAngles=new Vector3(0,0,bbb);
+	this.LJ_Foot_Left_GO.transform.eulerAngles=new Vector3(0,0,LJ_Foot_Angle);
+	this.LJ_Foot_Right_GO.transform.eulerAngles=new Vector3(0,0,LJ_Foot_Angle);
 
 	}
 }
