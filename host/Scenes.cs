@@ -58,7 +58,7 @@ namespace Host
 			LJ_SelectLevel_Information info_CS = main.GetComponent<LJ_SelectLevel_Information>();
 			info_CS.LJ_Life_TM = Make("Life_Number", null, typeof(TextMesh)).GetComponent<TextMesh>();
 			info_CS.LJ_GameMoney_TM = Make("Money_Number", null, typeof(TextMesh)).GetComponent<TextMesh>();
-			info_CS.LJ_ExtreBall_Number_TM = Make("ExtraBall_Number", null, typeof(TextMesh)).GetComponent<TextMesh>();
+			info_CS.LJ_ExtraBall_Number_TM = Make("ExtraBall_Number", null, typeof(TextMesh)).GetComponent<TextMesh>();
 			Make("Life_Time", null, typeof(TextMesh));
 			Make("FB_Frame_Name_1", null, typeof(TextMesh));
 			Make("FB_Frame_Photo_1", null, typeof(MeshRenderer));
@@ -217,8 +217,8 @@ namespace Host
 			texture_CS.LJ_UI_Level_Sure_Page_Target_GO = ui_CS.LJ_Level_Sure_Page_GO;
 			texture_CS.LJ_Store_Page_Target_GO = ui_CS.LJ_Store_Page_GO;
 			texture_CS.LJ_Setting_Page_Target_GO = ui_CS.LJ_Setting_Page_GO;
-			texture_CS.LJ_Explanation_Pag_Target_GO = ui_CS.LJ_Explanation_Page_GO;
-			texture_CS.LJ_Life_Warn_Pag_Target_GO = ui_CS.LJ_Life_Warn_Page_GO;
+			texture_CS.LJ_Explanation_Page_Target_GO = ui_CS.LJ_Explanation_Page_GO;
+			texture_CS.LJ_Life_Warn_Page_Target_GO = ui_CS.LJ_Life_Warn_Page_GO;
 			texture_CS.LJ_Puzzle_Page_Target_GO = ui_CS.LJ_UI_Puzzle_GO;
 			texture_CS.LJ_Quit_Page_GO = ui_CS.LJ_Quit_Page_GO;
 			texture_CS.LJ_Tip_Page_GO = ui_CS.LJ_Tip_Page_GO;

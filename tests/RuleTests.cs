@@ -68,15 +68,15 @@ public class RuleTests
 		GameObject carrot = Engine.Objects.First(g => g.name == "Brick_Eat_Carrot(Clone)");
 		blockScript[] row = Bricks().Where(g => g.transform.position.y > 11.9f).Select(g => g.GetComponent<blockScript>()).ToArray();
 
-		foreach (blockScript brick in row.Take(7)) { brick.LJ_Destory_Brick_FUN(); }
+		foreach (blockScript brick in row.Take(7)) { brick.LJ_Destroy_Brick_FUN(); }
 		game.Run("wait 1");
 		Assert.False(carrot.collider.enabled);
-		row[7].LJ_Destory_Brick_FUN();
+		row[7].LJ_Destroy_Brick_FUN();
 		game.Run("wait 1");
 		Assert.True(carrot.collider.enabled);
 		Assert.True(carrot.GetComponent<LJ_Brick_Eat_Carrot>().LJ_Image_MR.enabled);
 
-		foreach (blockScript brick in row.Skip(8).Take(4)) { brick.LJ_Destory_Brick_FUN(); }
+		foreach (blockScript brick in row.Skip(8).Take(4)) { brick.LJ_Destroy_Brick_FUN(); }
 		game.Run("wait 119");
 		Assert.Equal(5, Bricks().Length);
 		Assert.DoesNotContain(Bricks(), g => g.GetComponent<blockScript>().LJ_Touch_Count_GO[4].activeSelf);

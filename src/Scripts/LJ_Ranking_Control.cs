@@ -65,11 +65,11 @@ public class LJ_Ranking_Control : MonoBehaviour {
 		}
 
 		//計算總頁數
-		int lj_total_page = (lj_SaveData_Player_CS.LJ_All_UserData.Count-1);
+		int lj_rank_count = (lj_SaveData_Player_CS.LJ_All_UserData.Count-1);
 		
-		int lj_total_page_use = System.Convert.ToInt32(Mathf.Floor(lj_total_page/5));
+		int lj_total_page_use = System.Convert.ToInt32(Mathf.Floor(lj_rank_count/5));
 		
-		if((lj_total_page%5) != 0){
+		if((lj_rank_count%5) != 0){
 			
 			lj_total_page_use += 1;
 		}

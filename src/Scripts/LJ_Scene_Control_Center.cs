@@ -446,35 +446,35 @@ public class LJ_Scene_Control_Center : MonoBehaviour
         if (lj_SaveData_Game_CS.LJ_Is_Puzzle_Level)
         {
             string lj_Role_Name_Temp = lj_SaveData_Store_CS.LJ_Check_Now_Use_Role_Name_FUN();
-            int Now_Ellaborate_Level_Temp = lj_SaveData_Game_CS.LJ_Now_Puzzle;
+            int Now_Puzzle_Level_Temp = lj_SaveData_Game_CS.LJ_Now_Puzzle;
 
-            if (LJ_LevelPlay_Time < PlayerPrefs.GetFloat(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "UseTime" + lj_Role_Name_Temp))
+            if (LJ_LevelPlay_Time < PlayerPrefs.GetFloat(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "UseTime" + lj_Role_Name_Temp))
             {
-                PlayerPrefs.SetFloat(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "UseTime" + lj_Role_Name_Temp, LJ_LevelPlay_Time);
+                PlayerPrefs.SetFloat(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "UseTime" + lj_Role_Name_Temp, LJ_LevelPlay_Time);
             }
 
-            if (LJ_Player_Control_Center_CS.LJ_Player_Ball_Count < PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "UseBall" + lj_Role_Name_Temp))
+            if (LJ_Player_Control_Center_CS.LJ_Player_Ball_Count < PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "UseBall" + lj_Role_Name_Temp))
             {
-                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "UseBall" + lj_Role_Name_Temp, LJ_Player_Control_Center_CS.LJ_Player_Ball_Count);
+                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "UseBall" + lj_Role_Name_Temp, LJ_Player_Control_Center_CS.LJ_Player_Ball_Count);
             }
 
-            if (LJ_LevelPlay_Star > PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Star" + lj_Role_Name_Temp))
+            if (LJ_LevelPlay_Star > PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Star" + lj_Role_Name_Temp))
             {
                 if (LJ_LevelPlay_Star == 3)
                 {
                     lj_SaveData_Player_CS.lj_Add_Game_Money_FUN(20);
                 }
-                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Star" + lj_Role_Name_Temp, LJ_LevelPlay_Star);
+                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Star" + lj_Role_Name_Temp, LJ_LevelPlay_Star);
             }
 
-            if (LJ_LevelPlay_Eat_Skill_Item > PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Eat_Skill_Item" + lj_Role_Name_Temp))
+            if (LJ_LevelPlay_Eat_Skill_Item > PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Eat_Skill_Item" + lj_Role_Name_Temp))
             {
-                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Eat_Skill_Item" + lj_Role_Name_Temp, LJ_LevelPlay_Eat_Skill_Item);
+                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Eat_Skill_Item" + lj_Role_Name_Temp, LJ_LevelPlay_Eat_Skill_Item);
             }
 
-            if (LJ_LevelPlay_Eat_Carrot > PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Eat_Carrot" + lj_Role_Name_Temp))
+            if (LJ_LevelPlay_Eat_Carrot > PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Eat_Carrot" + lj_Role_Name_Temp))
             {
-                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Eat_Carrot" + lj_Role_Name_Temp, LJ_LevelPlay_Eat_Carrot);
+                PlayerPrefs.SetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Eat_Carrot" + lj_Role_Name_Temp, LJ_LevelPlay_Eat_Carrot);
             }
 
             //重新更新資料面板
@@ -535,13 +535,13 @@ public class LJ_Scene_Control_Center : MonoBehaviour
         {
             //隱藏關卡
             string lj_Role_Name_Temp = lj_SaveData_Store_CS.LJ_Check_Now_Use_Role_Name_FUN();
-            int Now_Ellaborate_Level_Temp = lj_SaveData_Game_CS.LJ_Now_Puzzle;
+            int Now_Puzzle_Level_Temp = lj_SaveData_Game_CS.LJ_Now_Puzzle;
 
-            LJ_UI_UseTime_Max_Text.text = (PlayerPrefs.GetFloat(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "UseTime" + lj_Role_Name_Temp)).ToString();
-            LJ_UI_Ball_Count_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "UseBall" + lj_Role_Name_Temp).ToString();
-            LJ_UI_Star_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Star" + lj_Role_Name_Temp).ToString();
-            LJ_UI_Eat_Skill_Item_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Eat_Skill_Item" + lj_Role_Name_Temp).ToString();
-            LJ_UI_Eat_Carrot_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Ellaborate_Level_Temp.ToString() + "Eat_Carrot" + lj_Role_Name_Temp).ToString();
+            LJ_UI_UseTime_Max_Text.text = (PlayerPrefs.GetFloat(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "UseTime" + lj_Role_Name_Temp)).ToString();
+            LJ_UI_Ball_Count_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "UseBall" + lj_Role_Name_Temp).ToString();
+            LJ_UI_Star_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Star" + lj_Role_Name_Temp).ToString();
+            LJ_UI_Eat_Skill_Item_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Eat_Skill_Item" + lj_Role_Name_Temp).ToString();
+            LJ_UI_Eat_Carrot_Max_Text.text = PlayerPrefs.GetInt(LJ_FB_UID + "PuzzleLevel_" + Now_Puzzle_Level_Temp.ToString() + "Eat_Carrot" + lj_Role_Name_Temp).ToString();
 
         }
         else

@@ -30,7 +30,7 @@ public class LJ_BGM : MonoBehaviour {
 				if (LJ_BGM_Close) {
 					LJ_BGM_Close = false;
 					LJ_Play_FUN (LJ_BGM_Enum_Now);
-					LJ_Music_All_CS.LJ_Save_BGM_FUM (LJ_BGM_Close);
+					LJ_Music_All_CS.LJ_Save_BGM_FUN (LJ_BGM_Close);
 				}
 				break;
 			case BGM_Enum.Close_BGM:
@@ -38,7 +38,7 @@ public class LJ_BGM : MonoBehaviour {
 				LJ_BGM_Close = true;
 				LJ_AudioSource.volume = 0;
 				LJ_AudioSource.Stop ();
-				LJ_Music_All_CS.LJ_Save_BGM_FUM (LJ_BGM_Close);
+				LJ_Music_All_CS.LJ_Save_BGM_FUN (LJ_BGM_Close);
 				break;
 			case BGM_Enum.Login_SelectLevel:
 				// Login_SelectLevel

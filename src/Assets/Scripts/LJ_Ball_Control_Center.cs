@@ -29,14 +29,14 @@ public class LJ_Ball_Control_Center : MonoBehaviour {
 		{
 			if(eachBallControllerCS != null)
 			{
-				if(eachBallControllerCS.LJ_Is_Monter_Ball)
+				if(eachBallControllerCS.LJ_Is_Mother_Ball)
 				{
 					LJ_TempGO.transform.position = eachBallControllerCS.transform.position;
 					
 					LJ_TempGO.rigidbody.velocity = new Vector3(-eachBallControllerCS.rigidbody.velocity.x, -eachBallControllerCS.rigidbody.velocity.y, eachBallControllerCS.rigidbody.velocity.z);
 					
 					ballController LJ_TempGO_CS = LJ_TempGO.GetComponent<ballController>();
-					LJ_TempGO_CS.LJ_Is_Monter_Ball = false;				
+					LJ_TempGO_CS.LJ_Is_Mother_Ball = false;				
 					
 					LJ_ballController_List_CS.Add(LJ_TempGO_CS);
 					
@@ -53,15 +53,15 @@ public class LJ_Ball_Control_Center : MonoBehaviour {
 		Destroy(lj_ballController_cs.gameObject);
 	}	
 	
-	public void LJ_Set_MontherBall_FUN()
+	public void LJ_Set_MotherBall_FUN()
 	{
 		foreach(ballController eachBallControllerCS in LJ_ballController_List_CS)
 		{
 			if(eachBallControllerCS != null)
 			{
-				if(eachBallControllerCS.LJ_Is_Monter_Ball == false)
+				if(eachBallControllerCS.LJ_Is_Mother_Ball == false)
 				{	
-					eachBallControllerCS.LJ_Is_Monter_Ball = true;
+					eachBallControllerCS.LJ_Is_Mother_Ball = true;
 					
 					if(eachBallControllerCS != null)
 					{
@@ -78,7 +78,7 @@ public class LJ_Ball_Control_Center : MonoBehaviour {
 	{
 		foreach(ballController eachBallControllerCS in LJ_ballController_List_CS)
 		{
-			if(eachBallControllerCS.LJ_Is_Monter_Ball == false)
+			if(eachBallControllerCS.LJ_Is_Mother_Ball == false)
 			{
 				LJ_ballController_List_CS.Remove(eachBallControllerCS);				
 				
@@ -96,7 +96,7 @@ public class LJ_Ball_Control_Center : MonoBehaviour {
 		}
 	}
 	
-	public void LJ_Ball_Effect_FUN(bool lj_oped_trail, bool lj_open_particle, bool lj_reopen)
+	public void LJ_Ball_Effect_FUN(bool lj_open_trail, bool lj_open_particle, bool lj_reopen)
 	{
 		foreach(ballController eachBallControllerCS in LJ_ballController_List_CS)
 		{
@@ -104,7 +104,7 @@ public class LJ_Ball_Control_Center : MonoBehaviour {
 			{
 				if(eachBallControllerCS.LJ_TrailRenderer_CS != null)
 				{
-					eachBallControllerCS.LJ_TrailRenderer_CS.enabled = lj_oped_trail;
+					eachBallControllerCS.LJ_TrailRenderer_CS.enabled = lj_open_trail;
 				}
 				
 				if(eachBallControllerCS.LJ_ParticleEmitter_CS != null)

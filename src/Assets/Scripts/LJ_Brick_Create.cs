@@ -22,7 +22,7 @@ public class LJ_Brick_Create : MonoBehaviour {
 
 	void Update () {
 		if (!lj_Wait_Change_BOO) {
-			lj_Amimation_FUN () ;
+			lj_Animation_FUN () ;
 		}
 	}
 
@@ -31,7 +31,7 @@ public class LJ_Brick_Create : MonoBehaviour {
 		lj_Create_Position_X = x;
 	}
 
-	private void lj_Amimation_FUN () {
+	private void lj_Animation_FUN () {
 		LJ_Now_Number++;
 		if (LJ_Now_Number == 4) {
 			if (LJ_blockScript_CS == null) {

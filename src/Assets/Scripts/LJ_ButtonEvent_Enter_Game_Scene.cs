@@ -15,7 +15,7 @@ public class LJ_ButtonEvent_Enter_Game_Scene : MonoBehaviour {
 	}
 
 	void OnMouseUpAsButton () {
-		if (LJ_Is_Puzzle && !lj_SaveData_Game_CS.LJ_Check_Puzzle_LJ_Get_Level_Position_FUN()) {return;}
+		if (LJ_Is_Puzzle && !lj_SaveData_Game_CS.LJ_Check_Now_Puzzle_Get_FUN()) {return;}
 
 		if (lj_SaveData_Player_CS.LJ_Life <= 0) {
 			LJ_Common_UI_CS.LJ_Update_Life_Warn_UI_Data_FUN ();

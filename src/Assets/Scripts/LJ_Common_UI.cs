@@ -154,7 +154,7 @@ public class LJ_Common_UI : MonoBehaviour
     public GameObject LJ_UI_Puzzle_Next_Before_MR_GO;
     public GameObject LJ_UI_Puzzle_Close_BTN_MR_GO;
 
-    int lj_Show_Puzzle_Light_Ainmation = 1000;
+    int lj_Show_Puzzle_Light_Animation = 1000;
     int lj_Puzzle_Animation_Step;
     float lj_Puzzle_Animation_Time;
     GameObject lj_Puzzle_Animation_Target_Black;
@@ -207,7 +207,7 @@ public class LJ_Common_UI : MonoBehaviour
             }
         }
 
-        if (lj_Show_Puzzle_Light_Ainmation != 1000 && lj_Show_Puzzle_Light_Ainmation <= 0)
+        if (lj_Show_Puzzle_Light_Animation != 1000 && lj_Show_Puzzle_Light_Animation <= 0)
         {
             lj_Puzzle_Animation_FUN();
         }
@@ -971,7 +971,7 @@ public class LJ_Common_UI : MonoBehaviour
 
 
 
-        lj_Show_Puzzle_Light_Ainmation = Puzzle_Num;
+        lj_Show_Puzzle_Light_Animation = Puzzle_Num;
 
 
         lj_Puzzle_Animation_Step = 0;

@@ -237,24 +237,24 @@ public class LJ_SaveData_Player : MonoBehaviour
 		
 		TimeSpan result = lj_tmp_now_time.Subtract(lj_tmp_life_time);
 		
-		float lj_tmp_minute = (float)result.TotalSeconds;
+		float lj_tmp_second = (float)result.TotalSeconds;
 
-		if(float.IsPositiveInfinity(lj_tmp_minute)) {
-			lj_tmp_minute = float.MaxValue;
-		} else if(float.IsNegativeInfinity(lj_tmp_minute)){
-			lj_tmp_minute = float.MinValue;
+		if(float.IsPositiveInfinity(lj_tmp_second)) {
+			lj_tmp_second = float.MaxValue;
+		} else if(float.IsNegativeInfinity(lj_tmp_second)){
+			lj_tmp_second = float.MinValue;
 		}		
 		
 		int lj_tmp_add_time = 0;
 		
-		if(lj_tmp_minute > (float)int.MaxValue){
+		if(lj_tmp_second > (float)int.MaxValue){
 			Debug.LogError("MAX");
 			lj_tmp_add_time = int.MaxValue;
-		}else if(lj_tmp_minute < (float)int.MinValue){
+		}else if(lj_tmp_second < (float)int.MinValue){
 			Debug.LogError("MIN");
 			lj_tmp_add_time = int.MinValue;
 		}else{
-			lj_tmp_add_time = System.Convert.ToInt32(Mathf.Floor(lj_tmp_minute));
+			lj_tmp_add_time = System.Convert.ToInt32(Mathf.Floor(lj_tmp_second));
 		}		
 		
 		
@@ -534,9 +534,9 @@ public class LJ_SaveData_Player : MonoBehaviour
 		}	
 
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "LifeTime_Second")){ // Default State Or New Player Create
-			int lj_now_minute = System.Convert.ToInt32(System.DateTime.Now.Second);	
-			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Second", lj_now_minute);
-			LJ_LifeTime_Second = lj_now_minute;
+			int lj_now_second = System.Convert.ToInt32(System.DateTime.Now.Second);	
+			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Second", lj_now_second);
+			LJ_LifeTime_Second = lj_now_second;
 		}else{
 			LJ_LifeTime_Second = PlayerPrefs.GetInt(LJ_FB_UID + "LifeTime_Second");
 		}

@@ -15,13 +15,13 @@ public class LJ_Sound : MonoBehaviour {
 			case Sound_Enum.Open_Sound:
 				// 開啟 音效
 				LJ_Sound_Close = false;
-				LJ_Music_All_CS.LJ_Save_Sound_FUM (LJ_Sound_Close);
+				LJ_Music_All_CS.LJ_Save_Sound_FUN (LJ_Sound_Close);
 				break;
 			case Sound_Enum.Close_Sound:
 				// 關閉 音效
 				LJ_Sound_Close = true;
 				LJ_AudioSource.Stop ();
-				LJ_Music_All_CS.LJ_Save_Sound_FUM (LJ_Sound_Close);
+				LJ_Music_All_CS.LJ_Save_Sound_FUN (LJ_Sound_Close);
 				break;
 			default:
 				// 其他音效

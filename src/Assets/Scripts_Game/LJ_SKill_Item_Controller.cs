@@ -58,16 +58,16 @@ public class LJ_SKill_Item_Controller : MonoBehaviour {
 
 		
 		//빗나간 상황에서 벽뒤로 빠져나가서 locatl로 뒤엎히는 현상 처리!
-		float lj_loacl_x = gameObject.transform.localPosition.x;
+		float lj_local_x = gameObject.transform.localPosition.x;
 		
-		if(lj_loacl_x > 0.0f && lj_loacl_x > 6.6f){
+		if(lj_local_x > 0.0f && lj_local_x > 6.6f){
 			gameObject.transform.localPosition = new Vector3(6.6f,
 			                                                 gameObject.transform.localPosition.y,
 			                                                 gameObject.transform.localPosition.z);
 			
 		}
 		
-		else if(lj_loacl_x < 0.0f && lj_loacl_x < -6.6f){
+		else if(lj_local_x < 0.0f && lj_local_x < -6.6f){
 			gameObject.transform.localPosition = new Vector3(-6.6f,
 			                                                 gameObject.transform.localPosition.y,
 			                                                 gameObject.transform.localPosition.z);
@@ -196,7 +196,7 @@ public class LJ_SKill_Item_Controller : MonoBehaviour {
 				
 			case PowerType.shorter:
 				
-				lj_playerController_CS.LJ_Skill_Shotter_FUN();
+				lj_playerController_CS.LJ_Skill_Shorter_FUN();
 				break;
 				
 				

@@ -81,11 +81,11 @@ public class LJ_Music_All : MonoBehaviour
 	}
 
 	/// <summary>
-	/// LJ_s the save_ BG m_ F um.
+	/// LJ_s the save_ BG m_ FU.
 	/// 儲存背景音樂設定
 	/// </summary>
 	/// <param name="lj_is_close">If set to <c>true</c> lj_is_close.</param>
-	public void LJ_Save_BGM_FUM(bool lj_is_close)
+	public void LJ_Save_BGM_FUN(bool lj_is_close)
 	{
 		if (lj_is_close) 
 		{
@@ -98,11 +98,11 @@ public class LJ_Music_All : MonoBehaviour
 	}
 
 	/// <summary>
-	/// LJ_s the save_ Sound_ F um.
+	/// LJ_s the save_ Sound_ FU.
 	/// 儲存音效設定
 	/// </summary>
 	/// <param name="lj_is_close">If set to <c>true</c> lj_is_close.</param>
-	public void LJ_Save_Sound_FUM(bool lj_is_close)
+	public void LJ_Save_Sound_FUN(bool lj_is_close)
 	{
 		if (lj_is_close) 
 		{

@@ -29,7 +29,7 @@ public class LJ_Once_Animation : MonoBehaviour
 	/// </summary>
 	public MeshRenderer LJ_Target_MR;
 	//是否需要摧毀
-	public bool LJ_Need_Destory = true;
+	public bool LJ_Need_Destroy = true;
 
 	/// <summary>
 	/// Start this instance.
@@ -62,7 +62,7 @@ public class LJ_Once_Animation : MonoBehaviour
 
 			if (lj_Now_Number >= LJ_Texture_Now.Length) 
 			{
-				if (LJ_Need_Destory) 
+				if (LJ_Need_Destroy) 
 				{
 					Destroy (this.gameObject);
 				}

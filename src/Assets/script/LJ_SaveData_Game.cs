@@ -395,11 +395,11 @@ public class LJ_SaveData_Game : MonoBehaviour
 	}
 
 	/// <summary>
-	/// LJ_s the now_ puzzle_ sub_ FU.
+	/// LJ_s the now_ puzzle_ add_ sub_ FU.
 	/// 拼圖頁關卡切換
 	/// </summary>
 	/// <param name="is_add">If set to <c>true</c> is_add.</param>
-	public void LJ_Now_Puzzle_Sub_FUN(bool is_add)
+	public void LJ_Now_Puzzle_Add_Sub_FUN(bool is_add)
 	{
 		if (is_add) 
 		{
@@ -537,11 +537,11 @@ public class LJ_SaveData_Game : MonoBehaviour
 	}
 
 	/// <summary>
-	/// LJ_s the check_ puzzle_ LJ_ Get_ level_ Position_ FUN.
+	/// LJ_s the check_ now_ puzzle_ get_ FU.
 	/// 檢查目前拼圖是否已取得
 	/// </summary>
 	/// <returns><c>true</c>, if the current puzzle has been obtained, <c>false</c> otherwise.</returns>
-	public bool LJ_Check_Puzzle_LJ_Get_Level_Position_FUN()
+	public bool LJ_Check_Now_Puzzle_Get_FUN()
 	{
 		int lj_star_count = LJ_Return_HideLevel_Star_Count_FUN();
 

@@ -210,7 +210,7 @@ public class gameManager : MonoBehaviour{
 			blockScript lj_block_cs = go.GetComponent<blockScript>();
 			if(lj_block_cs != null)
 			{
-				lj_block_cs.LJ_Destory_Brick_FUN();
+				lj_block_cs.LJ_Destroy_Brick_FUN();
 			}
 		}
 		lj_Aready_Early_End_All_Bricks = true;

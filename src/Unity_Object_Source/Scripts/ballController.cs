@@ -9,10 +9,10 @@ public class ballController : MonoBehaviour
   
     public MeshRenderer LJ_Ball_Image_MR;
     public gameManager LJ_gameManager_CS;
-    private LJ_Angel_Demon_Control lj_Angel_Demon_Controlr_CS;
+    private LJ_Angel_Demon_Control lj_Angel_Demon_Control_CS;
     public LJ_Ball_Control_Center LJ_Ball_Control_Center_CS;
   
-    public bool LJ_Is_Monter_Ball = true;
+    public bool LJ_Is_Mother_Ball = true;
     public float ballSpeed = 20;
     private float lj_Ball_Velocity_Min_Y = 1f;
     public TrailRenderer LJ_TrailRenderer_CS;
@@ -39,7 +39,7 @@ public class ballController : MonoBehaviour
         {
             LJ_gameManager_CS = GameObject.Find("MainScript").GetComponent<gameManager>();
             LJ_Ball_Control_Center_CS = GameObject.Find("MainScript").GetComponent<LJ_Ball_Control_Center>();
-            lj_Angel_Demon_Controlr_CS = GameObject.Find("MainScript").GetComponent<LJ_Angel_Demon_Control>();
+            lj_Angel_Demon_Control_CS = GameObject.Find("MainScript").GetComponent<LJ_Angel_Demon_Control>();
             lj_Player_Control_Center_CS = GameObject.Find("MainScript").GetComponent<LJ_Player_Control_Center>();
         }
         
@@ -183,11 +183,11 @@ public class ballController : MonoBehaviour
             lj_Touch_Count_Now = 0;
             if(LJ_Ball_Control_Center_CS.LJ_ballController_List_CS.Count == 1)
             {
-                lj_Angel_Demon_Controlr_CS.LJ_Ball_Touch_Too_Much_FUN();
+                lj_Angel_Demon_Control_CS.LJ_Ball_Touch_Too_Much_FUN();
             }  
-            else if(LJ_Is_Monter_Ball)
+            else if(LJ_Is_Mother_Ball)
             {   
-                LJ_Ball_Control_Center_CS.LJ_Set_MontherBall_FUN();
+                LJ_Ball_Control_Center_CS.LJ_Set_MotherBall_FUN();
                 LJ_Ball_Control_Center_CS.LJ_Remove_Ball_FUN(this);
             }
             else
@@ -255,9 +255,9 @@ public class ballController : MonoBehaviour
             lj_Ball_Speed_Save = LJ_Ball_Control_Center_CS.LJ_Original_Speed;
             LJ_gameManager_CS.LJ_BallLost_FUN();
         }
-        else if(LJ_Is_Monter_Ball)
+        else if(LJ_Is_Mother_Ball)
         {
-            LJ_Ball_Control_Center_CS.LJ_Set_MontherBall_FUN();
+            LJ_Ball_Control_Center_CS.LJ_Set_MotherBall_FUN();
             LJ_Ball_Control_Center_CS.LJ_Remove_Ball_FUN(this);
         }
         else
@@ -274,13 +274,13 @@ public class ballController : MonoBehaviour
             ballSpeed = LJ_Ball_Control_Center_CS.LJ_Max_FastSpeed;
         }
         lj_Ball_Speed_Save = ballSpeed;
-        lj_Ball_Rigibody_FUN();
+        lj_Ball_Rigidbody_FUN();
     }
     public void LJ_Add_Ball_Other_Speed_Eat_Ball_FUN()
     {
         ballSpeed = LJ_Ball_Control_Center_CS.LJ_Max_FastSpeed;
         lj_Ball_Speed_Save = ballSpeed;
-        lj_Ball_Rigibody_FUN();
+        lj_Ball_Rigidbody_FUN();
     }
     
     /// Item
@@ -301,14 +301,14 @@ public class ballController : MonoBehaviour
             ballSpeed = LJ_Ball_Control_Center_CS.LJ_Min_FastSpeed;
         }
             
-        lj_Ball_Rigibody_FUN();
+        lj_Ball_Rigidbody_FUN();
         LJ_TrailRenderer_CS.enabled = true;
         LJ_ParticleEmitter_CS.emit = true;
         CancelInvoke("lj_Reback_BallSpeed_FUN");
         Invoke("lj_Reback_BallSpeed_FUN", 5.0f);   
     }
     
-    private void lj_Ball_Rigibody_FUN()
+    private void lj_Ball_Rigidbody_FUN()
     {
         Vector3 velocity = rigidbody.velocity;
         velocity.Normalize();
@@ -319,7 +319,7 @@ public class ballController : MonoBehaviour
     private void lj_Reback_BallSpeed_FUN()
     {
         ballSpeed = lj_Ball_Speed_Save;      
-        lj_Ball_Rigibody_FUN();
+        lj_Ball_Rigidbody_FUN();
         LJ_ParticleEmitter_CS.emit = false;
     }
 
@@ -349,6 +349,6 @@ public class ballController : MonoBehaviour
     public void LJ_Pause_Ball_FUN()
     {
         rigidbody.velocity = new Vector3(0,0,0);
-        lj_Ball_Rigibody_FUN();
+        lj_Ball_Rigidbody_FUN();
     }
 }

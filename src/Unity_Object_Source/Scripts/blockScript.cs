@@ -251,7 +251,7 @@ public class blockScript : MonoBehaviour
                     lj_Music_All_CS.LJ_Sound_CS.LJ_Play_FUN(Sound_Enum.Brick_Collision);
                 }
             
-                LJ_Destory_Brick_FUN();
+                LJ_Destroy_Brick_FUN();
             }
             else
             {
@@ -267,7 +267,7 @@ public class blockScript : MonoBehaviour
         } 
     }
   
-    public void LJ_Destory_Brick_FUN()
+    public void LJ_Destroy_Brick_FUN()
     {
         if(blockType == BlockType.TouchCount_X)
         {

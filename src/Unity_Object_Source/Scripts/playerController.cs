@@ -126,7 +126,7 @@ public class playerController : MonoBehaviour
     }
 
     //變短道具
-    public void LJ_Skill_Shotter_FUN()
+    public void LJ_Skill_Shorter_FUN()
     {
         lj_Set_Scale_X_FUN(lj_Original_Scale_X * 0.5f);
     }

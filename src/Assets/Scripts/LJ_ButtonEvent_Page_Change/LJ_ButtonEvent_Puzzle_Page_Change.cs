@@ -22,7 +22,7 @@ public class LJ_ButtonEvent_Puzzle_Page_Change : MonoBehaviour
 
 	private void OnMouseUpAsButton()
 	{
-		this.lj_SaveData_Game_CS.LJ_Now_Puzzle_Sub_FUN(this.LJ_Is_Add);
+		this.lj_SaveData_Game_CS.LJ_Now_Puzzle_Add_Sub_FUN(this.LJ_Is_Add);
 		this.lj_Common_UI_CS.LJ_Show_Puzzle_UI_FUN();
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LJ_ButtonEvent_RankingPage : MonoBehaviour
 {
-	public LJ_Ranking_Control LJ_LJ_Ranking_Control_CS;
+	public LJ_Ranking_Control LJ_Ranking_Control_CS;
 
 	private void Start()
 	{
@@ -10,6 +10,6 @@ public class LJ_ButtonEvent_RankingPage : MonoBehaviour
 
 	private void OnMouseUpAsButton()
 	{
-		this.LJ_LJ_Ranking_Control_CS.LJ_Show_Self_Data_FUN();
+		this.LJ_Ranking_Control_CS.LJ_Show_Self_Data_FUN();
 	}
 }

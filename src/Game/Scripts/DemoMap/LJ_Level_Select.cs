@@ -158,30 +158,30 @@ public class LJ_Level_Select : MonoBehaviour {
 		}
 		else if(LJ_This_Level_Number <= 99){
 			
-			int rel_ones = (int)Mathf.Floor(LJ_This_Level_Number/10);
+			int rel_tens = (int)Mathf.Floor(LJ_This_Level_Number/10);
 			
-			int rel_num = LJ_This_Level_Number - (rel_ones * 10);
+			int rel_ones = LJ_This_Level_Number - (rel_tens * 10);
 			
 			LJ_Level_Number_MR[1].transform.localPosition = new Vector3(-25.8f, -37.3f, -1.0f);
 			
 			LJ_Level_Number_MR[0].transform.localPosition = new Vector3(2.2f, -37.3f, -1.0f);
 			
-			LJ_Level_Number_MR[1].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_ones];
+			LJ_Level_Number_MR[1].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_tens];
 			
 			LJ_Level_Number_MR[1].gameObject.SetActive(true);
 			
-			LJ_Level_Number_MR[0].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_num];
+			LJ_Level_Number_MR[0].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_ones];
 			
 			LJ_Level_Number_MR[0].gameObject.SetActive(true);
 			
 		}
 		else if(LJ_This_Level_Number <= 999){
 			
-			int rel_ones = (int)Mathf.Floor(LJ_This_Level_Number/100);
+			int rel_hundreds = (int)Mathf.Floor(LJ_This_Level_Number/100);
 			
-			int rel_tens = (int)Mathf.Floor((LJ_This_Level_Number - (rel_ones*100))/10);
+			int rel_tens = (int)Mathf.Floor((LJ_This_Level_Number - (rel_hundreds*100))/10);
 			
-			int rel_num = LJ_This_Level_Number - (rel_ones*100) - (rel_tens*10);
+			int rel_ones = LJ_This_Level_Number - (rel_hundreds*100) - (rel_tens*10);
 			
 			LJ_Level_Number_MR[2].transform.localPosition = new Vector3(-39.0f, -37.3f, -1.0f);
 			
@@ -189,7 +189,7 @@ public class LJ_Level_Select : MonoBehaviour {
 			
 			LJ_Level_Number_MR[0].transform.localPosition = new Vector3(17.0f, -37.3f, -1.0f);
 			
-			LJ_Level_Number_MR[2].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_ones];
+			LJ_Level_Number_MR[2].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_hundreds];
 			
 			LJ_Level_Number_MR[2].gameObject.SetActive(true);
 			
@@ -197,7 +197,7 @@ public class LJ_Level_Select : MonoBehaviour {
 			
 			LJ_Level_Number_MR[1].gameObject.SetActive(true);
 			
-			LJ_Level_Number_MR[0].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_num];
+			LJ_Level_Number_MR[0].material.mainTexture = LJ_Texture_Center_CS.LJ_Level_Number_Textures[rel_ones];
 			
 			LJ_Level_Number_MR[0].gameObject.SetActive(true);
 			

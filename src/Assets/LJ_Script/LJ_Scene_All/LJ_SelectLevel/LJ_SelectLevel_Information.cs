@@ -11,7 +11,7 @@ public class LJ_SelectLevel_Information : MonoBehaviour
 
 
     public TextMesh LJ_Life_TM;
-    public TextMesh LJ_ExtreBall_Number_TM;
+    public TextMesh LJ_ExtraBall_Number_TM;
     public TextMesh LJ_GameMoney_TM;
 
 
@@ -155,7 +155,7 @@ public class LJ_SelectLevel_Information : MonoBehaviour
     public void LJ_Update_UI_FUN()
     {
         LJ_Life_TM.text = lj_SaveData_Player_CS.LJ_Life.ToString();
-        LJ_ExtreBall_Number_TM.text = lj_SaveData_Store_CS.LJ_Own_ExtraBall.ToString();
+        LJ_ExtraBall_Number_TM.text = lj_SaveData_Store_CS.LJ_Own_ExtraBall.ToString();
         LJ_GameMoney_TM.text = lj_SaveData_Player_CS.LJ_Money.ToString();
         lj_Common_UI_CS.LJ_PlayerSkill_DestroyBlackBrick_TM.text = lj_SaveData_Store_CS.LJ_Own_PlayerSkill_DestroyBlackBrick.ToString();
         lj_Common_UI_CS.LJ_PlayerSkill_AttackRangeBig_TM.text = lj_SaveData_Store_CS.LJ_Own_PlayerSkill_AttackRangeBig.ToString();

@@ -23,7 +23,7 @@ public class LJ_Load_Resources_Texture_System : MonoBehaviour {
 	public MeshRenderer LJ_Setting_Page_MR;
 
 	//玩法功能彈說明
-	public GameObject LJ_Explanation_Pag_Target_GO;
+	public GameObject LJ_Explanation_Page_Target_GO;
 	public MeshRenderer LJ_Explanation_Page_MR;
 	public MeshRenderer LJ_Explanation_Page_GamePlay_Way_MR;
 	public MeshRenderer LJ_Explanation_Page_Skill_Item_MR;
@@ -31,7 +31,7 @@ public class LJ_Load_Resources_Texture_System : MonoBehaviour {
 	public MeshRenderer LJ_Explanation_Player_Skill_Show_MR;
 	
 	//生命不足提示頁
-	public GameObject LJ_Life_Warn_Pag_Target_GO;
+	public GameObject LJ_Life_Warn_Page_Target_GO;
 	public MeshRenderer LJ_Life_Warn_Page_MR;
 	public MeshRenderer LJ_Life_Warn_Page_ExtraPage_MR;
 
@@ -101,7 +101,7 @@ public class LJ_Load_Resources_Texture_System : MonoBehaviour {
 		}
 
 		//玩法功能彈說明
-		if(!LJ_Explanation_Pag_Target_GO.activeSelf) {
+		if(!LJ_Explanation_Page_Target_GO.activeSelf) {
 			if(LJ_Explanation_Page_MR.material.mainTexture != null) {
 				LJ_Explanation_Page_MR.material.mainTexture = null;
 				LJ_Explanation_Page_GamePlay_Way_MR.material.mainTexture = null;
@@ -112,7 +112,7 @@ public class LJ_Load_Resources_Texture_System : MonoBehaviour {
 		}
 
 		//生命不足提示頁
-		if(!LJ_Life_Warn_Pag_Target_GO.activeSelf) {
+		if(!LJ_Life_Warn_Page_Target_GO.activeSelf) {
 			if(LJ_Life_Warn_Page_MR.material.mainTexture != null) {
 				LJ_Life_Warn_Page_MR.material.mainTexture = null;
 				LJ_Life_Warn_Page_ExtraPage_MR.material.mainTexture = null;
