@@ -67,7 +67,7 @@ public class LJ_Ranking_Control : MonoBehaviour {
 		//計算總頁數
 		int lj_rank_count = (lj_SaveData_Player_CS.LJ_All_UserData.Count-1);
 		
-		int lj_total_page_use = System.Convert.ToInt32(Mathf.Floor(lj_rank_count/5));
+		int lj_total_page_use = lj_rank_count/5;
 		
 		if((lj_rank_count%5) != 0){
 			
@@ -80,10 +80,8 @@ public class LJ_Ranking_Control : MonoBehaviour {
 		//取得我的Fb資料
 		Facebook_Data lj_get_self_all_data = lj_SaveData_Player_CS.LJ_Get_Self_UserData();
 		
-		string lj_self_rank = string.Empty;
-		
 		//顯示名次
-		LJ_FB_Frame_Self_Rank_TM.text		= lj_self_rank;
+		LJ_FB_Frame_Self_Rank_TM.text		= string.Empty;
 			
 		//顯示名稱
 		LJ_FB_Frame_Self_Name_TM.text		= lj_get_self_all_data.name;

@@ -130,8 +130,7 @@ public void LJ_Setting_Action_FUN(){
 			}
 	}
 public void LJ_Born_Three_Brick_FUN(){
-		int lj_Brick_Number=0;
-		lj_Brick_Number=System.Convert.ToInt32(Mathf.Floor(Random.value*21));
+		int lj_Brick_Number=System.Convert.ToInt32(Mathf.Floor(Random.value*21));
 		lj_gameManager_CS.LJ_InGame_Create_Brick_FUN(24,lj_Brick_Number);
 
 lj_Brick_Number=System.Convert.ToInt32(Mathf.Floor(Random.value*21));

@@ -31,8 +31,7 @@ public class LJ_Brick_Key : MonoBehaviour {
         }
 
 
-        GameObject temp_go = GameObject.Find("MainScript");
-        if (temp_go != null)
+        if (GameObject.Find("MainScript"))
         {
             lj_gameManager_CS = GameObject.Find("MainScript").GetComponent<gameManager>();
         }

@@ -980,54 +980,54 @@ public class LJ_Common_UI : MonoBehaviour
         switch (Puzzle_Num)
         {
             case -11:
-                GameObject Puzzle_Black = LJ_UI_Puzzle_Mask_Black_1_1_GO;
-                GameObject Puzzle_Light = LJ_UI_Puzzle_Mask_Light_1_1_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_1_1_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_1_1_GO;
                 break;
             case -10:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_1_2_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_1_2_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_1_2_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_1_2_GO;
                 break;
             case -9:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_1_3_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_1_3_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_1_3_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_1_3_GO;
                 break;
 
             case -8:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_4_1_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_4_1_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_4_1_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_4_1_GO;
                 break;
             case -7:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_4_2_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_4_2_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_4_2_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_4_2_GO;
                 break;
             case -6:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_4_3_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_4_3_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_4_3_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_4_3_GO;
                 break;
 
             case -5:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_3_1_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_3_1_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_3_1_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_3_1_GO;
                 break;
             case -4:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_3_2_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_3_2_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_3_2_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_3_2_GO;
                 break;
             case -3:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_3_3_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_3_3_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_3_3_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_3_3_GO;
                 break;
             case -2:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_2_1_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_2_1_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_2_1_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_2_1_GO;
                 break;
             case -1:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_2_3_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_2_3_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_2_3_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_2_3_GO;
                 break;
             case 0:
-                Puzzle_Black = LJ_UI_Puzzle_Mask_Black_2_2_GO;
-                Puzzle_Light = LJ_UI_Puzzle_Mask_Light_2_2_GO;
+                lj_Puzzle_Animation_Target_Black = LJ_UI_Puzzle_Mask_Black_2_2_GO;
+                lj_Puzzle_Animation_Target_Light = LJ_UI_Puzzle_Mask_Light_2_2_GO;
                 break;
         }
 

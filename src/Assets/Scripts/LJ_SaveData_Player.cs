@@ -84,8 +84,8 @@ public class LJ_SaveData_Player : MonoBehaviour
 		
 		// Life
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "Player_Life")){ // Default State Or New Player Create
-			PlayerPrefs.SetInt(LJ_FB_UID + "Player_Life", 5);
-			LJ_Life = 5;
+			PlayerPrefs.SetInt(LJ_FB_UID + "Player_Life", lj_Player_MaxLife);
+			LJ_Life = lj_Player_MaxLife;
 		}else{
 			LJ_Life = PlayerPrefs.GetInt(LJ_FB_UID + "Player_Life");
 		}		
@@ -177,8 +177,8 @@ public class LJ_SaveData_Player : MonoBehaviour
 	public void LJ_Add_Life_FUN(int lj_add_life_count){
 		LJ_Life += lj_add_life_count;
 		
-		if(LJ_Life > 5){
-			LJ_Life = 5;
+		if(LJ_Life > lj_Player_MaxLife){
+			LJ_Life = lj_Player_MaxLife;
 		}
 		
 		PlayerPrefs.SetInt(LJ_FB_UID + "Player_Life", LJ_Life);
@@ -265,7 +265,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 		if(lj_tmp_add_time < 0){ // If System Time Change 
 			Debug.LogError("Cheat");
 			return ; 
-		}else if(lj_tmp_add_time >= lj_LifeTime_AddLifeSecondTimeMin * 5){ // Calculated = 5 Life Time
+		}else if(lj_tmp_add_time >= lj_LifeTime_AddLifeSecondTimeMin * lj_Player_MaxLife){ // Calculated = 5 Life Time
 			LJ_Add_Life_FUN(lj_Player_MaxLife);
 			LJ_LifeTime_NextAddTime = 0;
 			return ;
@@ -494,7 +494,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 	void LJ_Load_Save_Data_Time_FUN() {
 		
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "LifeTime_Year")){ // Default State Or New Player Create
-			int lj_now_year = System.Convert.ToInt32(System.DateTime.Now.Year);
+			int lj_now_year = System.DateTime.Now.Year;
 			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Year", lj_now_year);
 			LJ_LifeTime_Year = lj_now_year;
 		}else{
@@ -502,7 +502,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 		}
 		
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "LifeTime_Month")){ // Default State Or New Player Create
-			int lj_now_month = System.Convert.ToInt32(System.DateTime.Now.Month);
+			int lj_now_month = System.DateTime.Now.Month;
 			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Month", lj_now_month);
 			LJ_LifeTime_Month = lj_now_month;
 		}else{
@@ -510,7 +510,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 		}
 		
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "LifeTime_Day")){ // Default State Or New Player Create
-			int lj_now_day = System.Convert.ToInt32(System.DateTime.Now.Day);
+			int lj_now_day = System.DateTime.Now.Day;
 			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Day", lj_now_day);
 			LJ_LifeTime_Day = lj_now_day;
 		}else{
@@ -518,7 +518,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 		}
 		
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "LifeTime_Hour")){ // Default State Or New Player Create
-			int lj_now_hour = System.Convert.ToInt32(System.DateTime.Now.Hour);	
+			int lj_now_hour = System.DateTime.Now.Hour;	
 			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Hour", lj_now_hour);
 			LJ_LifeTime_Hour = lj_now_hour;
 		}else{
@@ -526,7 +526,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 		}
 		
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "LifeTime_Minute")){ // Default State Or New Player Create
-			int lj_now_minute = System.Convert.ToInt32(System.DateTime.Now.Minute);	
+			int lj_now_minute = System.DateTime.Now.Minute;	
 			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Minute", lj_now_minute);
 			LJ_LifeTime_Minute = lj_now_minute;
 		}else{
@@ -534,7 +534,7 @@ public class LJ_SaveData_Player : MonoBehaviour
 		}	
 
 		if(!PlayerPrefs.HasKey(LJ_FB_UID + "LifeTime_Second")){ // Default State Or New Player Create
-			int lj_now_second = System.Convert.ToInt32(System.DateTime.Now.Second);	
+			int lj_now_second = System.DateTime.Now.Second;	
 			PlayerPrefs.SetInt(LJ_FB_UID + "LifeTime_Second", lj_now_second);
 			LJ_LifeTime_Second = lj_now_second;
 		}else{
@@ -552,10 +552,10 @@ public class LJ_SaveData_Player : MonoBehaviour
 	
 	// UI Life Time Word
 	public string lj_LifeTime_Word_FUN(){
-		TimeSpan lj_left_time = TimeSpan.FromSeconds((double)(lj_LifeTime_AddLifeSecondTimeMin - LJ_LifeTime_NextAddTime));
+		TimeSpan lj_left_time = TimeSpan.FromSeconds(lj_LifeTime_AddLifeSecondTimeMin - LJ_LifeTime_NextAddTime);
 		
 		if(LJ_Life >= lj_Player_MaxLife){
-			return (0) + ":" + (0);
+			return "0:0";
 		}else{
 			return lj_left_time.Minutes.ToString() + ":" + lj_left_time.Seconds.ToString();
 		}

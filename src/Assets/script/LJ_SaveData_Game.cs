@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class LJ_SaveData_Game : MonoBehaviour 
 {
@@ -152,7 +151,7 @@ public class LJ_SaveData_Game : MonoBehaviour
 
 		lj_FB_UID = lj_name;
 		int lj_count_puzzle = 0;
-		LJ_Puzzle_Level_Max = Convert.ToInt32 (Mathf.Floor(LJ_Level_Max / 20));
+		LJ_Puzzle_Level_Max = LJ_Level_Max / 20;
 
 		for (int i = 0; i < LJ_Level_Max; i++) 
 		{

@@ -354,7 +354,7 @@ public class gameManager : MonoBehaviour{
 					LJ_Check_Early_End_FUN();
 				}
 				
-				if (bricks.Count <= 0 + lj_All_Bricks_No_Need_Count)
+				if (bricks.Count <= lj_All_Bricks_No_Need_Count)
 				{
 					if(lj_Music_All_CS != null)
 					{
@@ -467,10 +467,9 @@ public class gameManager : MonoBehaviour{
 
 	public Vector3 LJ_Return_Brick_Position(int y, int x)
 	{
-		Vector3 return_position = new Vector3(brickX+0.7f*x
-		                                      , brickY-(y*brickHeight*0.5F)
-		                                      , LJ_Born_Z);
-		return return_position;
+		return new Vector3(brickX+0.7f*x
+		                   , brickY-(y*brickHeight*0.5F)
+		                   , LJ_Born_Z);
 	}
 	
 	public void createBrick(int y, int x, string brickType)
@@ -504,7 +503,7 @@ public class gameManager : MonoBehaviour{
 						continue;
 					}else if(lj_brick_portal_AB.LJ_Portal_Number == brick_value)
 					{
-						lj_brick_portal_AB.GetComponent<LJ_Brick_Portal_AB>().LJ_Link_Other_Portal_FUN(lj_brick_go.GetComponent<LJ_Brick_Portal_AB>());
+						lj_brick_portal_AB.LJ_Link_Other_Portal_FUN(lj_brick_go.GetComponent<LJ_Brick_Portal_AB>());
 						break;	
 					}	
 				}
@@ -725,7 +724,7 @@ public class gameManager : MonoBehaviour{
 		int bricksY = 0;
 		lj_Boss_Position_Z = LJ_Born_Z;
 		LJ_Scene_Control_Center_CS.LJ_Check_Boss_Level_FUN();
-		string[] rawLines = levelText.Split("@"[0]);
+		string[] rawLines = levelText.Split('@');
 		foreach (string aLine in rawLines)
 		{
 			if(aLine != null)
@@ -776,8 +775,7 @@ public class gameManager : MonoBehaviour{
 	//跟遊戲內即時製作有關
 	public void LJ_InGame_Create_Brick_FUN(int y, int x)
 	{
-		GameObject lj_instant_create_brick = null;
-		lj_instant_create_brick = Instantiate(LJ_Brick_Create_GO, LJ_Return_Brick_Position(y, x), Quaternion.identity) as GameObject;
+		GameObject lj_instant_create_brick = Instantiate(LJ_Brick_Create_GO, LJ_Return_Brick_Position(y, x), Quaternion.identity) as GameObject;
 		lj_instant_create_brick.GetComponent<LJ_Brick_Create>().LJ_Setting_Born_Position_FUN(y, x);
 		bricks.Add(lj_instant_create_brick);
 	}
@@ -785,8 +783,7 @@ public class gameManager : MonoBehaviour{
 	public void LJ_InGame_Create_Boss_1_FUN(Vector3 lj_position)
 	{
 		Vector3 lj_born_position = new Vector3(lj_position.x, lj_position.y, lj_Boss_Position_Z-1.5F);
-		GameObject lj_instant_create_boss = null;
-		lj_instant_create_boss = Instantiate(LJ_Boss_All_GO[0], lj_born_position, Quaternion.identity) as GameObject;
+		GameObject lj_instant_create_boss = Instantiate(LJ_Boss_All_GO[0], lj_born_position, Quaternion.identity) as GameObject;
 		bricks.Add(lj_instant_create_boss);
 		lj_Boss_Position_Z += 0.01F;
 	}

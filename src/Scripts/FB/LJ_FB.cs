@@ -369,8 +369,7 @@ public class LJ_FB : MonoBehaviour {
 	{
 		if (!string.IsNullOrEmpty(result.Text))
 		{
-			string lj_Score_Text=result.Text;
-			Dictionary<string, object> dict =(Dictionary<string, object>)Json.Deserialize(lj_Score_Text);
+			Dictionary<string, object> dict =(Dictionary<string, object>)Json.Deserialize(result.Text);
 			List<object> appScores = (List<object>)dict["data"];
 			for (int i = 0; i < appScores.Count; i++) 
 			{

@@ -34,8 +34,7 @@ public class ballController : MonoBehaviour
   
     void Awake()
     {
-        GameObject lj_MainScript_GO = GameObject.Find("MainScript");
-        if(lj_MainScript_GO != null)
+        if(GameObject.Find("MainScript"))
         {
             LJ_gameManager_CS = GameObject.Find("MainScript").GetComponent<gameManager>();
             LJ_Ball_Control_Center_CS = GameObject.Find("MainScript").GetComponent<LJ_Ball_Control_Center>();

@@ -33,7 +33,7 @@ public class blockScript : MonoBehaviour
 
         if(GameObject.Find("MainScript"))
         {
-        	lj_gameManager_CS = GameObject.Find("MainScript").GetComponent("gameManager") as gameManager;
+        	lj_gameManager_CS = GameObject.Find("MainScript").GetComponent<gameManager>();
             lj_Scene_Control_Center_CS = GameObject.Find("MainScript").GetComponent<LJ_Scene_Control_Center>();
         }
 

@@ -26,8 +26,7 @@ public class LJ_ButtonEvent_SingleEvent : MonoBehaviour
 		{
 			this.lj_Music_All_CS.LJ_Sound_CS.LJ_Play_FUN(Sound_Enum.Button_Touch);
 		}
-		ButtonEvent_SingleEvent lj_SingleEvent_Type = this.LJ_SingleEvent_Type;
-		switch (lj_SingleEvent_Type)
+		switch (this.LJ_SingleEvent_Type)
 		{
 		case ButtonEvent_SingleEvent.Quit_Page:
 			if (Application.loadedLevelName == "SelectLevel")

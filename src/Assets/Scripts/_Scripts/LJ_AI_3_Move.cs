@@ -97,7 +97,7 @@ public class LJ_AI_3_Move : MonoBehaviour
         {
             if (lj_Action_Attack_Now >= LJ_Action_Attack_Max)
             {
-                lj_Action_Attack_Now = 0 + Random.Range(0, 1f);
+                lj_Action_Attack_Now = Random.Range(0, 1f);
                 if (Random.value > 0.5f)
                 {
                     LJ_Action_Defense = true;

@@ -158,7 +158,7 @@ public class LJ_Level_Select : MonoBehaviour {
 		}
 		else if(LJ_This_Level_Number <= 99){
 			
-			int rel_tens = (int)Mathf.Floor(LJ_This_Level_Number/10);
+			int rel_tens = LJ_This_Level_Number/10;
 			
 			int rel_ones = LJ_This_Level_Number - (rel_tens * 10);
 			
@@ -177,9 +177,9 @@ public class LJ_Level_Select : MonoBehaviour {
 		}
 		else if(LJ_This_Level_Number <= 999){
 			
-			int rel_hundreds = (int)Mathf.Floor(LJ_This_Level_Number/100);
+			int rel_hundreds = LJ_This_Level_Number/100;
 			
-			int rel_tens = (int)Mathf.Floor((LJ_This_Level_Number - (rel_hundreds*100))/10);
+			int rel_tens = (LJ_This_Level_Number - (rel_hundreds*100))/10;
 			
 			int rel_ones = LJ_This_Level_Number - (rel_hundreds*100) - (rel_tens*10);
 			
