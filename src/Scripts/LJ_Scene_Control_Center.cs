@@ -968,7 +968,7 @@ public class LJ_Scene_Control_Center : MonoBehaviour
 
         if (power_Temp != PowerType.none)
         {
-            GameObject power_Item_GO_Temp = (GameObject)Instantiate(LJ_Skill_Item_GO, lj_create_position, Quaternion.Euler(new Vector3(0, 0, 0)));
+            GameObject power_Item_GO_Temp = (GameObject)Instantiate(LJ_Skill_Item_GO, lj_create_position, Quaternion.identity);
             power_Item_GO_Temp.GetComponent<LJ_SKill_Item_Controller>().LJ_Setting_SKill_Item_FUN(power_Temp);
 
             //加入道具----------------

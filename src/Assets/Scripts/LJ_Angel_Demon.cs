@@ -71,7 +71,7 @@ public class LJ_Angel_Demon : MonoBehaviour {
 				
 				if(LJ_Create_ReShoot_Item)
 				{
-					GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.Euler(new Vector3 (0,0,0))) as GameObject;
+					GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.identity) as GameObject;
 					LJ_temp.GetComponent<LJ_SKill_Item_Controller>().LJ_Setting_SKill_Item_FUN(PowerType.ReShoot);
 					
 					LJ_gameManager_CS.LJ_Add_Skill_Item_To_List_FUN(LJ_temp);					
@@ -82,7 +82,7 @@ public class LJ_Angel_Demon : MonoBehaviour {
 					
 					if(lj_PowerType != PowerType.none)
 					{
-						GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.Euler(new Vector3 (0,0,0))) as GameObject;
+						GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.identity) as GameObject;
 						LJ_temp.GetComponent<LJ_SKill_Item_Controller>().LJ_Setting_SKill_Item_FUN(lj_PowerType);
 						
 						LJ_gameManager_CS.LJ_Add_Skill_Item_To_List_FUN(LJ_temp);
@@ -100,7 +100,7 @@ public class LJ_Angel_Demon : MonoBehaviour {
 				
 				if(lj_PowerType != PowerType.none)
 				{
-					GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.Euler(new Vector3 (0,0,0))) as GameObject;
+					GameObject LJ_temp = Instantiate(LJ_Skill_Item_GO, new Vector3(transform.position.x,transform.position.y,LJ_gameManager_CS.LJ_Born_Z), Quaternion.identity) as GameObject;
 					LJ_temp.GetComponent<LJ_SKill_Item_Controller>().LJ_Setting_SKill_Item_FUN(lj_PowerType);
 					
 					LJ_gameManager_CS.LJ_Add_Skill_Item_To_List_FUN(LJ_temp);
